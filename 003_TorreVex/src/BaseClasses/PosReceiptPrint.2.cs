@@ -569,7 +569,7 @@ namespace TorreVex.BaseClasses
                             }
                             
                             // Tax-free items are marked with a leading "*".
-                            if (Int32.Parse(dr5["tax_type"].ToString()) == (int)TaxType.Taxfree)
+                            if (Int32.Parse(dr5["tax_type"].ToString()) == (int)TaxType.FREE_TAX)
                             {
                                 sItem = "*";
                             }
