@@ -17,6 +17,7 @@ namespace MjLib.DB
         /// _isNot: the condition is negated.
         /// _ignoreSpace: spaces are left out of both the field and the word before comparing.
         /// _spaceCut: for the LIKE forms, each space-separated word of _word must match.
+        /// The word is escaped with AddSlashes; % and _ in it stay wildcards of LIKE.
         /// </summary>
         public static string GetFilterSQL(Database.DbTypes _dbType, string _field, string _word, string _opCode,
             bool _isNumeric, bool _isNot, bool _ignoreSpace, bool _spaceCut)

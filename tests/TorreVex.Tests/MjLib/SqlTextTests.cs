@@ -47,7 +47,7 @@ namespace TorreVex.Tests.MjLib
         [Fact]
         public void AppendHelpers_BuildTheListsTheCallersWrap()
         {
-            var db = new Database("127.0.0.1", 3306, "x", "u", "p");
+            var db = new Database("", 0, "", "", "");
 
             var upd = new StringBuilder();
             db.UpdateAppendA(upd, "name", "it's");
@@ -65,7 +65,7 @@ namespace TorreVex.Tests.MjLib
         [Fact]
         public void DataRowHelpers_FindRowsByTheKeyTheCallersPass()
         {
-            var db = new Database("127.0.0.1", 3306, "x", "u", "p");
+            var db = new Database("", 0, "", "", "");
             var dt = new DataTable();
             dt.Columns.Add("code", typeof(int));
             dt.Columns.Add("name", typeof(string));
