@@ -97,6 +97,12 @@ namespace MjLib.DB
             return Execute(_sql, true);
         }
 
+        /// <summary>ExecuteNonQuery with the values of the statement's @names given as parameters.</summary>
+        public int ExecuteNonQuery(string _sql, params MySqlParameter[] _params)
+        {
+            return Execute(_sql, true, _params);
+        }
+
         /// <summary>ExecuteNonQuery with no message box on an error.</summary>
         public int ExecuteNonQuerySilent(string _sql)
         {
@@ -124,6 +130,26 @@ namespace MjLib.DB
             catch (Exception ex)
             {
                 OnError(ex, _sql, _showErrMsg);
+                return null;
+            }
+        }
+
+        /// <summary>GetDataTable with the values of the query's @names given as parameters.</summary>
+        public DataTable GetDataTable(string _sql, params MySqlParameter[] _params)
+        {
+            try
+            {
+                using (var cmd = NewCommand(_sql, _params))
+                using (var da = new MySqlDataAdapter(cmd))
+                {
+                    var dt = new DataTable();
+                    da.Fill(dt);
+                    return dt;
+                }
+            }
+            catch (Exception ex)
+            {
+                OnError(ex, _sql, true);
                 return null;
             }
         }
@@ -308,11 +334,11 @@ namespace MjLib.DB
             catch (UnauthorizedAccessException) { }
         }
 
-        private int Execute(string _sql, bool _showErrMsg)
+        private int Execute(string _sql, bool _showErrMsg, params MySqlParameter[] _params)
         {
             try
             {
-                using (var cmd = NewCommand(_sql))
+                using (var cmd = NewCommand(_sql, _params))
                     return cmd.ExecuteNonQuery();
             }
             catch (Exception ex)
@@ -336,10 +362,12 @@ namespace MjLib.DB
             }
         }
 
-        private MySqlCommand NewCommand(string _sql)
+        private MySqlCommand NewCommand(string _sql, params MySqlParameter[] _params)
         {
             EnsureOpen();
-            return new MySqlCommand(_sql, m_conn);
+            var cmd = new MySqlCommand(_sql, m_conn);
+            cmd.Parameters.AddRange(_params);
+            return cmd;
         }
 
         /// <summary>Opens the connection when it is not open (first use, or after the server dropped it).</summary>

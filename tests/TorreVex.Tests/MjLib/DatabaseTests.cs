@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.Common;
 using MjLib.DB;
+using MySqlConnector;
 using Xunit;
 
 namespace TorreVex.Tests.MjLib
@@ -74,6 +75,17 @@ namespace TorreVex.Tests.MjLib
             Assert.True(dr.Read());
             Assert.Equal(7, (int)dr["code"]);
             dr.Close();
+        }
+
+        [Fact]
+        public void ParametersCarryTheValuesAsTheyAre()
+        {
+            string name = "O'Neil \\ 가";
+            Assert.Equal(1, m_db.ExecuteNonQuery("INSERT INTO mjlib_test (code, name) VALUES (@code, @name)",
+                new MySqlParameter("@code", 8), new MySqlParameter("@name", name)));
+
+            DataTable dt = m_db.GetDataTable("SELECT name FROM mjlib_test WHERE code = @code", new MySqlParameter("@code", 8));
+            Assert.Equal(name, (string)dt.Rows[0]["name"]);
         }
 
         [Fact]
