@@ -50,9 +50,9 @@ namespace MjWpfControls
         {
             // The default Korean caption is replaced by the localized resource string whenever a
             // non-Korean UI culture is set.
-            if (_printText == "[합계]" && (Resources.Culture != null && Resources.Culture.Name != "ko-KR"))
+            if (_printText == "[합계]" && (Properties.Resources.Culture != null && Properties.Resources.Culture.Name != "ko-KR"))
             {
-                _printText = Resources.Str048;
+                _printText = Properties.Resources.Str048;
             }
 
             // With no sum columns and no average columns there is nothing to total, so no row is
@@ -900,13 +900,15 @@ namespace MjWpfControls
                 }
                 catch (Exception e)
                 {
-                    MessageBox.Show(Resources.Str019 + e.Message, "ExportToExcel Error!");
+                    MessageBox.Show(Properties.Resources.Str019 + e.Message, "ExportToExcel Error!");
                 }
             }
 
         }
 
         #endregion
+
+        private int CountDecimalPlaces(MjDataGrid _grid, string number) => CountDecimalPlaces(number);
 
         /// <summary>
         /// Counts the digits after '.', and returns -1 when there is no point; "1.50" gives 2.

@@ -9,6 +9,7 @@ namespace MjWpfControls
         /// 포인트 -> height
         /// </summary>
         HeightSize = 0,
+        RowHeight = HeightSize,
         /// <summary>
         /// 포인트 -> font
         /// </summary>
