@@ -14,6 +14,17 @@ namespace MjWpfControls
         #region Public Variables
 
         public static bool oneline = true;
+
+        /// <summary>
+        /// 사용자 필터 허용 여부 (XAML에서 설정하는 값; 그리드 동작에는 쓰이지 않음)
+        /// </summary>
+        public bool AllowFilters { get; set; } = true;
+
+        /// <summary>
+        /// XAML에서 설정하는 값 (그리드 동작에는 쓰이지 않음)
+        /// </summary>
+        public bool DisplayAutoClick { get; set; }
+
         /// <summary>
         /// Print settings for the grid. A new instance holds the defaults set in the constructor:
         /// title 20, header 11, text 12, line height 22, middle alignment, date line and wrapping
@@ -61,7 +72,8 @@ namespace MjWpfControls
         {
             Normal = 0,
             OnlyInitMenu = 1,
-            NonPrintSettings = 2
+            NonPrintSettings = 2,
+            READONLY = 3
         }
 
         public enum MjDataGridStyle : int
@@ -70,7 +82,8 @@ namespace MjWpfControls
             ReportStyle = 1,
             EditStyle = 2,
             ExtendedSelectStyle = 3,
-            SingleSelectStyle = 4
+            SingleSelectStyle = 4,
+            TABLEVIEW_HAS_FIND_WND = 5
         }
 
         public enum CustomSummaryType : int

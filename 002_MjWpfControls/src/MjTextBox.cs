@@ -110,6 +110,23 @@ namespace MjWpfControls
             get { return m_isOverCompSn; }
             set { m_isOverCompSn = value; }
         }
+
+        private MjHangulMode m_hangulMode = MjHangulMode.Hangul;
+
+        /// <summary>
+        /// 포커스를 받을 때의 한/영 입력 상태 (IME 변환 모드)
+        /// </summary>
+        [Category("Ralrarex")]
+        [Description("포커스를 받을 때의 한/영 입력 상태")]
+        public MjHangulMode HangulMode
+        {
+            get { return m_hangulMode; }
+            set
+            {
+                m_hangulMode = value;
+                InputMethod.SetPreferredImeConversionMode(this, value == MjHangulMode.English ? ImeConversionModeValues.Alphanumeric : ImeConversionModeValues.Native);
+            }
+        }
         #endregion
 
         #region Override Function
