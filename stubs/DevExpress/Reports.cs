@@ -22,8 +22,8 @@ namespace DevExpress.XtraReports.UI
         public string Text { get; set; } = "";
         public float LeftF { get; set; }
         public float TopF { get; set; }
-        public float WidthF { get; set; }
-        public float HeightF { get; set; }
+        public virtual float WidthF { get; set; }
+        public virtual float HeightF { get; set; }
         public Font Font { get; set; }
         public Color ForeColor { get; set; } = Color.Black;
         public Color BackColor { get; set; } = Color.Transparent;
@@ -35,11 +35,19 @@ namespace DevExpress.XtraReports.UI
 
     public class XRControlCollection : Collection<XRControl>
     {
+        public void AddRange(XRControl[] controls)
+        {
+            foreach (XRControl control in controls)
+            {
+                Add(control);
+            }
+        }
     }
 
     /// <summary>
-    /// A report: its Controls are stacked from the top of the page down. Sizes are in hundredths of an inch;
-    /// the paper is A4 unless PageWidth/PageHeight are set.
+    /// A report: its Controls are stacked from the top of the page down, or, when it has Bands, its detail band
+    /// is printed once for each data row (see PrintBands). Sizes are in hundredths of an inch unless ReportUnit
+    /// says otherwise; the paper is A4 unless PageWidth/PageHeight are set.
     /// </summary>
     public partial class XtraReport : XRControl, IReport
     {
@@ -87,6 +95,11 @@ namespace DevExpress.XtraReports.UI
 
             float printableHeight = (PageHeight - Margins.Top - Margins.Bottom) / scale;
             Pages.Clear();
+            if (Bands.Count > 0)
+            {
+                PrintBands(printableHeight);
+                return;
+            }
             Page page = null;
             float used = 0;
             foreach (XRControl control in Controls)
