@@ -151,7 +151,7 @@ namespace TorreVex
         /// </summary>
         private void Window_Closing(object sender, CancelEventArgs e)
         {
-            GMod.WindowClosingCommon(this, GVar.ConfigPC);
+            GMod.WindowClosingCommon(this, this.m_cfgForm);
         }
 
         /// <summary>
