@@ -80,7 +80,6 @@ namespace TorreVex
                     && left + width <= SystemParameters.VirtualScreenLeft + SystemParameters.VirtualScreenWidth
                     && top + height <= SystemParameters.VirtualScreenTop + SystemParameters.VirtualScreenHeight)
                 {
-                    _window.WindowStartupLocation = WindowStartupLocation.Manual;
                     _window.Left = left;
                     _window.Top = top;
                 }

@@ -42,7 +42,7 @@ namespace TorreVex.Modules
                 top[1] = "(전체)";
                 table.Rows.InsertAt(top, 0);
             }
-            _comboBox.IsEditable = (_topItemType == TopItemType.MANUAL);
+            if (_topItemType == TopItemType.MANUAL) _comboBox.IsEditable = true;
 
             _comboBox.SelectedValuePath = table.Columns[0].ColumnName;
             _comboBox.DisplayMemberPath = table.Columns[1].ColumnName;
