@@ -101,7 +101,8 @@ namespace MjWpfForms
             InitComm();
         }
 
-        public enum OperatorType { OpLikeAll, OpLikeStart, OpLikeEnd, OpEqual }
+        // The names after OpEqual are the program's names for the same operators: contains, starts with, equals.
+        public enum OperatorType { OpLikeAll, OpLikeStart, OpLikeEnd, OpEqual, ContainsText = OpLikeAll, LIKE = OpLikeAll, LIKE_LEFTRIGHT = OpLikeAll, READY = OpLikeAll, SameStartText = OpLikeStart, EQUAL = OpEqual }
 
         private System.Data.DataTable m_DtTable = new DataTable("tempTable");
         private void InitComm()

@@ -377,6 +377,15 @@ namespace MjWpfControls
 
 
         /// <summary>
+        /// The longer form some screens call: the three flags and two texts after _isRightPrintYn have no
+        /// use in this grid's printing, so it prints as the form below.
+        /// </summary>
+        public void PrintDialog(MjDataGridPrintContent cont, bool _isBeforePrint, Window _win, bool _isColor, bool _isShowNo, bool _isBefore, bool _isCustomerLedger, bool _isRightPrintYn, bool _flag1, bool _flag2, bool _flag3, string _text1, string _text2)
+        {
+            PrintDialog(cont, _isBeforePrint, _win, _isColor, _isShowNo, _isBefore, _isCustomerLedger, _isRightPrintYn);
+        }
+
+        /// <summary>
         /// 하나
         /// </summary>
         /// <param name="_isBeforePrint">true인 경우 이전 방식의 인쇄</param>

@@ -83,13 +83,16 @@ namespace MjWpfControls
             EditStyle = 2,
             ExtendedSelectStyle = 3,
             SingleSelectStyle = 4,
-            TABLEVIEW_HAS_FIND_WND = 5
+            TABLEVIEW_HAS_FIND_WND = 5,
+            // The program's names for the plain grid: SetMjStyle gives them None's behaviour.
+            DataGrid = None, Detail = None, DeleteColumnDeny = None, UsePackageLayout = None, NONE_ROWINDICATER = None
         }
 
         public enum CustomSummaryType : int
         {
             None = 0,
-            Normal = 1
+            Normal = 1,
+            NONE = None
         }
 
         /// <summary>

@@ -18,3 +18,6 @@ namespace TorreVex.Utils { internal static class NamespaceMarker { } }
 namespace TorreVex.单据 { internal static class NamespaceMarker { } }
 namespace TorreVex.单据.BiGrid { internal static class NamespaceMarker { } }
 namespace Haru.Kiosk.Dao { internal static class NamespaceMarker { } }
+// A namespace of the controls library that RentTotalReportWindow names in a using line; declared here
+// because inside MjWpfControls it would hide that library's own Window uses.
+namespace MjWpfControls.Window { internal static class NamespaceMarker { } }
