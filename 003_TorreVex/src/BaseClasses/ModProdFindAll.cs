@@ -78,6 +78,9 @@ namespace TorreVex.BaseClasses
                 }
                 m_parms.m_FindResultReturnYn = true;
             }
+            // The setup window made for this search is never shown; closed, it does not stay among
+            // the application's windows.
+            m_FindSetupWindow.Close();
             return m_ReturnTable;
         }
 
@@ -225,11 +228,11 @@ namespace TorreVex.BaseClasses
             if (m_parms.FindText.Trim() != String.Empty && m_FindSetupWindow.SelCount() > 0)
             {
                 List<String> findMySql = new List<String>();
-                findMySql.Add("d.bcode");
+                findMySql.Add("s.bcode");
                 List<String> findMySql2 = new List<String>();
 
-                // The field is listed as "d.bcode", and its _findsel and _findop are read under
-                // that key in ProductAllFindWindow_FindSetup.
+                // The field is listed as "s.bcode", the copy's barcode, and its _findsel and _findop
+                // are read under that key in ProductAllFindWindow_FindSetup.
                 for (int i = 0; i < findMySql.Count; i++)
                 {
                     String sel = GMod.GetUserConfig("ProductAllFindWindow_FindSetup", 1).GetValue(findMySql[i] + "_findsel", "");
@@ -313,8 +316,8 @@ namespace TorreVex.BaseClasses
             }
 
 
-            // Keyed on code, the title code from a, which Rows.Find uses below.
-            GVar.Db.CreateTablePrimaryKey(dt, new String[] { "code" });
+            // Keyed on pscode, the copy (copies of one title share a.code), which Rows.Find uses below.
+            GVar.Db.CreateTablePrimaryKey(dt, new String[] { "pscode" });
 
             // Several matches are listed as "1. (code1) name" in query order for the user to pick
             // by number.
@@ -367,7 +370,7 @@ namespace TorreVex.BaseClasses
                 // AcceptChanges makes the imported row Unchanged. Rows chosen here keep qty 0.
                 dt.AcceptChanges();
 
-                String pkey = dt.Rows[selIndex]["code"].ToString();
+                String pkey = dt.Rows[selIndex]["pscode"].ToString();
                 int iQty = int.Parse(dt.Rows[selIndex]["qty"].ToString());
 
                 m_ReturnTable = dt.Clone();
@@ -444,7 +447,7 @@ namespace TorreVex.BaseClasses
                 dt.Columns.Add(dcqty);
             }
 
-            GVar.Db.CreateTablePrimaryKey(dt, new String[] { "code" });
+            GVar.Db.CreateTablePrimaryKey(dt, new String[] { "pscode" });
 
             // 1개만 나온 경우 바로 리턴
             if (dt.Rows.Count == 1 && !Boolean.Parse(GVar.ConfigPC.GetValue("상품검색시1건활성화", "False")))
@@ -453,7 +456,7 @@ namespace TorreVex.BaseClasses
                 dt.Rows[0]["qty"] = 1;
                 dt.AcceptChanges();
 
-                String pkey = dt.Rows[0]["code"].ToString();
+                String pkey = dt.Rows[0]["pscode"].ToString();
                 int iQty = int.Parse(dt.Rows[0]["qty"].ToString());
 
                 m_ReturnTable = dt.Clone();
