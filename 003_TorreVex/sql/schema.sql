@@ -206,6 +206,21 @@ CREATE TABLE `customers` (
   KEY `idx_customers__code1` (`code1`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
+-- Changes the program makes to a customer's fields (CustomersTable.WriteUpdatedLogRow), e.g. the automatic
+-- rent stop on a late return: item name, value before and after, reason.
+CREATE TABLE `customers_log` (
+  `nidx`         INT          NOT NULL AUTO_INCREMENT,
+  `ccode`        INT          NOT NULL,
+  `item`         VARCHAR(50)  NOT NULL DEFAULT '',
+  `before_value` VARCHAR(100) NOT NULL DEFAULT '',
+  `after_value`  VARCHAR(100) NOT NULL DEFAULT '',
+  `remarks`      VARCHAR(100) NOT NULL DEFAULT '',
+  `data_created` DATETIME     NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  `data_creator` INT          NOT NULL DEFAULT 0,
+  PRIMARY KEY (`nidx`),
+  KEY `idx_customers_log__ccode` (`ccode`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
 -- ---------------------------------------------------------------------------
 -- Products
 -- ---------------------------------------------------------------------------

@@ -109,6 +109,12 @@ namespace MjLib.DB
             return Execute(_sql, false);
         }
 
+        /// <summary>ExecuteNonQuerySilent with the values of the statement's @names given as parameters.</summary>
+        public int ExecuteNonQuerySilent(string _sql, params MySqlParameter[] _params)
+        {
+            return Execute(_sql, false, _params);
+        }
+
         /// <summary>
         /// The rows of a query, or null on an error. _withKey also reads the source table's key
         /// and column rules (MissingSchemaAction.AddWithKey).
@@ -137,6 +143,12 @@ namespace MjLib.DB
         /// <summary>GetDataTable with the values of the query's @names given as parameters.</summary>
         public DataTable GetDataTable(string _sql, params MySqlParameter[] _params)
         {
+            return GetDataTable(_sql, true, _params);
+        }
+
+        /// <summary>GetDataTable with parameters; no message box on an error when _showErrMsg is false.</summary>
+        public DataTable GetDataTable(string _sql, bool _showErrMsg, params MySqlParameter[] _params)
+        {
             try
             {
                 using (var cmd = NewCommand(_sql, _params))
@@ -149,7 +161,7 @@ namespace MjLib.DB
             }
             catch (Exception ex)
             {
-                OnError(ex, _sql, true);
+                OnError(ex, _sql, _showErrMsg);
                 return null;
             }
         }
