@@ -12,6 +12,7 @@ namespace TorreVex {
             public bool IsHidden { get; set; } // 숨김처리 여부
             public bool IsRemoveable { get; set; } // 삭제가능 여부
             public bool IsCustom { get; set; } // 고객사별 애드온 여부
+            public System.Func<bool> DbUpdate { get; set; } // 등록할 때 실행하는 DB 구조변경
 
             public AddonItem() {
                 // An add-on can be removed unless this is cleared.

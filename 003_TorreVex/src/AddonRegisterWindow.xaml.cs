@@ -17,6 +17,7 @@ namespace TorreVex
 		public AddonRegisterWindow()
 		{
 			InitializeComponent();
+			m_addonItemsAll.AddRange(GetAddonItems());
 		}
 
 		private void Window_Loaded(object sender, RoutedEventArgs e)
@@ -285,6 +286,7 @@ namespace TorreVex
 			}
 			#endregion
 
+			li.DbUpdate?.Invoke();
 			GVar.ConfigDB.SetValue(li.KeyName, li.RegNum);
 			MessageBox.Show("추가기능 등록이 완료되었습니다.\n프로그램을 다시 시작해 주세요.");
 			this.DialogResult = true;
@@ -307,7 +309,7 @@ namespace TorreVex
 			return value.Replace("\\", "\\\\").Replace("'", "''");
 		}
 
-		private int UpdateAuthorityItem(string _authItemCode, string _authName, int _category, bool _inputEnabled, bool _editEnabled, bool _deleteEnabled, bool _usePda, bool _useAndroid, string _remarks, string _expressionExistUsers = "")
+		private int UpdateAuthorityItem(string _authItemCode, string _authName, int _category, bool _inputEnabled = false, bool _editEnabled = false, bool _deleteEnabled = false, bool _usePda = false, bool _useAndroid = false, string _remarks = "", string _expressionExistUsers = "")
 		{
 			string sQuery;
 			string sSafeItemCode = EscapeSqlText(_authItemCode);

@@ -8,6 +8,9 @@ namespace DevExpress.Utils.Localization
     {
         private Dictionary<T, string> table;
 
+        /// <summary>The localizer in use (GridControlLocalizer.Active = new ...); the stand-in's controls draw no captions.</summary>
+        public static XtraLocalizer<T> Active { get; set; }
+
         protected virtual void PopulateStringTable()
         {
         }
