@@ -21,9 +21,9 @@ namespace TorreVex
         public const string CRYPT_KEY = "TorreVex!Crypt#1";
 
         /// <summary>
-        /// 판매사 서버(호스트 이름)
+        /// 판매사 서버(호스트 이름). 설정(RalnetiaUrl)에서 정한다.
         /// </summary>
-        public static string RALNETIA_URL = "www.vendor.example";
+        public static string RALNETIA_URL = Properties.Settings.Default.RalnetiaUrl;
 
         /// <summary>
         /// 이 프로그램의 DB 버전 번호(AppDbPatch.LAST_DB_VER_NO)

@@ -75,6 +75,18 @@ namespace TorreVex.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("www.vendor.example")]
+        public string RalnetiaUrl {
+            get {
+                return ((string)(this["RalnetiaUrl"]));
+            }
+            set {
+                this["RalnetiaUrl"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("ko-KR")]
         public string Language {
             get {
