@@ -8,7 +8,8 @@ namespace TorreVex
 		/// <summary>
 		/// 등록할 수 있는 추가기능: 프로그램이 읽는 기능 키(GVar.ConfigDB.Addon*)와 이 창의 DB 구조변경(DbUpdate_*)이 정하는 기능.
 		/// 기능 키(options.optname)에 등록번호가 저장되어 있으면 등록된 것이다. 등록하면 그 기능의 DB 구조변경(DbUpdate)을 실행한다.
-		/// 등록번호는 기능 키를 이 창의 숫자 암호화(GetMD5toNum)로 바꾼 6자리, 고객사별 기능(IsCustom)은 목록에 나오지 않는다.
+		/// 등록번호(RegNum)는 판매처가 발급하는 번호로 이 프로그램에는 없다: 비어 있으므로 이 창으로는 등록되지 않는다.
+		/// 고객사별 기능(IsCustom)은 목록에 나오지 않는다.
 		/// </summary>
 		private List<AddonItem> GetAddonItems()
 		{
@@ -52,9 +53,6 @@ namespace TorreVex
 				new AddonItem { Text = "배송보고서 출력(다라상사)", KeyName = "AddonMelsavia", DbUpdate = DbUpdate_Melsavia, IsCustom = true },
 				new AddonItem { Text = "피플피시 전용", KeyName = "AddonPeoplefish", DbUpdate = DbUpdate_AddonPeoplefish, IsCustom = true },
 			};
-
-			foreach (AddonItem li in items)
-				li.RegNum = GetMD5toNum(li.KeyName);
 
 			return items;
 		}
