@@ -46,6 +46,12 @@ namespace TorreVex
         {
             new MenuScreen(10, "바코드 출력 설정", "BarCodePrintManageUC", () => new BarCodeGeneralPrintSetupWindow()),
             new MenuScreen(10, "휴일 설정", "OptionsWindow_DB", () => new HolidaySettingWindow()),
+            new MenuScreen(40, "메일 보내기", "", () => Current.SendEmail()),
+            new MenuScreen(40, "단체 메일 보내기", "", () => Current.SendMultiEmail()),
+            new MenuScreen(40, "팩스 보내기", "", () => Current.SendFax(false)),
+            new MenuScreen(40, "단체 팩스 보내기", "", () => Current.SendFax(true)),
+            new MenuScreen(40, "문자전송", "SmsSendWindow", () => Current.SendSms()),
+            new MenuScreen(40, "포인트 조회", "", () => Current.ShowPoint()),
             new MenuScreen(90, "제품 등록", "", () => new RegManageWindow(RegManageWindow.RegMode.BASIC)),
             new MenuScreen(90, "네트워크 버전 등록", "", () => new RegManageWindow(RegManageWindow.RegMode.NETWORK)),
             new MenuScreen(90, "PDA 등록", "", () => new RegManageWindow(RegManageWindow.RegMode.PDA)),
