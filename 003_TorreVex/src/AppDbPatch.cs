@@ -379,6 +379,8 @@ namespace TorreVex
                 sql += "  `input_auth_able` TINYINT(1)   NOT NULL DEFAULT '0' COMMENT '입력(등록) 권한 가능',";
                 sql += "  `edit_auth_able`  TINYINT(1)   NOT NULL DEFAULT '0' COMMENT '수정 권한 가능',";
                 sql += "  `del_auth_able`   TINYINT(1)   NOT NULL DEFAULT '0' COMMENT '삭제 권한 가능',";
+                sql += "  `use_pda`         TINYINT(1)   NOT NULL DEFAULT '0' COMMENT 'PDA 사용',";
+                sql += "  `use_android`     TINYINT(1)   NOT NULL DEFAULT '0' COMMENT '안드로이드 사용',";
                 sql += "  `remarks`         VARCHAR(100) NOT NULL DEFAULT ''  COMMENT '비고',";
                 sql += "  `data_created`    DATETIME     NOT NULL             COMMENT '자료등록일시',";
                 sql += "  PRIMARY KEY (`code`)";

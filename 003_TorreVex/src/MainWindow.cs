@@ -46,6 +46,11 @@ namespace TorreVex
         {
             new MenuScreen(10, "바코드 출력 설정", "BarCodePrintManageUC", () => new BarCodeGeneralPrintSetupWindow()),
             new MenuScreen(10, "휴일 설정", "OptionsWindow_DB", () => new HolidaySettingWindow()),
+            new MenuScreen(10, "고객등급 등록 관리", "CustomersGradeManageWindow", () => new CustomersGradeManageWindow()),
+            new MenuScreen(30, "대여집계 현황", "", () => new RentTotalReportWindow()),
+            new MenuScreen(40, "권한 설정", "", () => new AuthoritySetManageUC()),
+            new MenuScreen(40, "데이터 점검복구", "DataRepairWindow", () => new DataRepairWindow()),
+            new MenuScreen(40, "작업전표 초기화", "DataClearWindow", () => new DataClearWindow()),
             new MenuScreen(90, "제품 등록", "", () => new RegManageWindow(RegManageWindow.RegMode.BASIC)),
             new MenuScreen(90, "네트워크 버전 등록", "", () => new RegManageWindow(RegManageWindow.RegMode.NETWORK)),
             new MenuScreen(90, "PDA 등록", "", () => new RegManageWindow(RegManageWindow.RegMode.PDA)),

@@ -384,7 +384,7 @@ namespace TorreVex
             strTempSQL += " INNER JOIN product_category AS pc ON pd.catecode = pc.code";
             strTempSQL += " INNER JOIN product_category2 AS pc2 ON pd.catecode2 = pc2.code";
             strTempSQL += " INNER JOIN customers AS c ON r.ccode = c.code";
-            if (cmbSumType7.SelectedIndex == 2 || cmbSumType7.SelectedIndex == 3)
+            if (cmbSumType7.SelectedIndex == 1)
             {
                 strTempSQL += " INNER JOIN office AS ro ON r.ocode = ro.code";
                 strTempSQL += " INNER JOIN office AS co ON c.ocode = co.code";
@@ -418,7 +418,7 @@ namespace TorreVex
                 strSQL += ", pc2.name AS gubun";
             }
 
-            if (cmbSumType7.SelectedIndex == 2 || cmbSumType7.SelectedIndex == 3)
+            if (cmbSumType7.SelectedIndex == 1)
             {
                 strSQL += ", ro.comp_name AS rentoname, co.comp_name AS joinoname";
             }

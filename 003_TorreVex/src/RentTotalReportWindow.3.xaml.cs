@@ -6,7 +6,6 @@ using MjLib;
 using System.Data;
 using TorreVex.Modules;
 using DevExpress.Xpf.Scheduler.Commands;
-using TorreVex.Forms;
 using DevExpress.Xpf.Core.Native;
 
 namespace TorreVex {

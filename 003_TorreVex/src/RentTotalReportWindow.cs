@@ -212,9 +212,7 @@ namespace TorreVex
                     m_cfgForm.SetValue("대여집계현황_대분류별총합계생략", chkGrandTotalHide5.IsChecked.ToString());
                     break;
                 case 6:
-                    // The key text is used exactly as written ("소분류별별"). Changing it would orphan
-                    // any previously saved value.
-                    m_cfgForm.SetValue("대여집계현황_소분류별별총합계생략", chkGrandTotalHide6.IsChecked.ToString());
+                    m_cfgForm.SetValue("대여집계현황_소분류별총합계생략", chkGrandTotalHide6.IsChecked.ToString());
                     break;
                 default:
                     break;
@@ -244,9 +242,7 @@ namespace TorreVex
                     m_cfgForm.SetValue("대여집계현황_대분류별소계생략", chkSubTotalHide5.IsChecked.ToString());
                     break;
                 case 6:
-                    // This key must stay byte-for-byte as written to keep reading earlier saved
-                    // values.
-                    m_cfgForm.SetValue("대여집계현황_소분류별별소계생략", chkSubTotalHide6.IsChecked.ToString());
+                    m_cfgForm.SetValue("대여집계현황_소분류별소계생략", chkSubTotalHide6.IsChecked.ToString());
                     break;
                 default:
                     break;

@@ -33,8 +33,8 @@ namespace TorreVex
             // The code filter uses an exact match and the remarks filter matches on both sides.
             // The saved recent setting is applied after both fields are registered, so it can
             // refer to them.
-            m_FindSetupWindow.AddN("a.code", Resources.Str00270, FindSetupWindow.OperatorType.EQUAL, true);
-            m_FindSetupWindow.AddA("a.remarks", Resources.Str00126, FindSetupWindow.OperatorType.LIKE_LEFTRIGHT, false);
+            m_FindSetupWindow.AddN("r.code", Resources.Str00270, FindSetupWindow.OperatorType.EQUAL, true);
+            m_FindSetupWindow.AddA("r.remarks", Resources.Str00126, FindSetupWindow.OperatorType.LIKE_LEFTRIGHT, false);
             m_FindSetupWindow.LoadRecentSetting();
 
             // Gives the search setup window the same owner as this screen, so it opens over the

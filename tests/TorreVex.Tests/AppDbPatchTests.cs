@@ -69,7 +69,8 @@ namespace TorreVex.Tests
                 // A column (or table) that each step adds is there.
                 foreach (string table_column in new[] { "reservation.schedules_nidx", "receive.bf_recvbl_back", "customers.smsnonuse",
                     "product_m.author", "customers.rent_stop", "customers.ignore_latefee", "product_status.scode", "customers.custshare",
-                    "customers.joinocode", "customers.rentstopdate", "office_x_product_category.prod_cate_code", "product_m.pic6_add" })
+                    "customers.joinocode", "customers.rentstopdate", "office_x_product_category.prod_cate_code", "product_m.pic6_add",
+                    "authority_item.use_pda", "authority_item.use_android" })
                 {
                     string[] tc = table_column.Split('.');
                     Assert.Equal("1", db.ExecuteScalar(string.Format("SELECT COUNT(*) FROM information_schema.COLUMNS"
