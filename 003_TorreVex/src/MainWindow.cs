@@ -46,6 +46,16 @@ namespace TorreVex
         {
             new MenuScreen(10, "바코드 출력 설정", "BarCodePrintManageUC", () => new BarCodeGeneralPrintSetupWindow()),
             new MenuScreen(10, "휴일 설정", "OptionsWindow_DB", () => new HolidaySettingWindow()),
+            new MenuScreen(10, "환경설정(공통)", "OptionsWindow_DB", () => new OptionsWindow_DB()),
+            new MenuScreen(10, "환경설정(PC별)", "", () => new OptionsWindow_PC()),
+            new MenuScreen(10, "상품 관리 옵션", "ProductManageUC", () => new ProductManageSetupWindow(GMod.GetUserConfig("ProductManageUC"))),
+            new MenuScreen(10, "ISBN 도서 검색", "", () => new IsbnSearchWindow()),
+            new MenuScreen(20, "POS 상품 검색 옵션", "RentPosWindow", () => new PosProductOptionWindow(GMod.GetUserConfig("PosSetUpWindow"))),
+            new MenuScreen(30, "예약 등록", "ReservationManageUC", () => new ReservationSaveWindow(SaveMode.ADDNEW) { IsShowContinue = true }),
+            new MenuScreen(30, "예약 관리 옵션", "ReservationManageUC", () => new ReservationManageSetupWindow(GMod.GetUserConfig("ReservationManageUC"))),
+            new MenuScreen(30, "미반납 상품 현황 옵션", "NoReturnProductReportWindow", () => new NoReturnProductReportSetupWindow(GMod.GetUserConfig("NoReturnProductReportWindow"))),
+            new MenuScreen(40, "일정 등록", "ScheduleManageUC", () => new ScheduleSaveWindow(SaveMode.ADDNEW)
+                { m_apt = new DevExpress.XtraScheduler.Appointment(), m_SelectedDate = DateTime.Today, m_SchedulerViewType = DevExpress.XtraScheduler.SchedulerViewType.Month }),
             new MenuScreen(90, "제품 등록", "", () => new RegManageWindow(RegManageWindow.RegMode.BASIC)),
             new MenuScreen(90, "네트워크 버전 등록", "", () => new RegManageWindow(RegManageWindow.RegMode.NETWORK)),
             new MenuScreen(90, "PDA 등록", "", () => new RegManageWindow(RegManageWindow.RegMode.PDA)),

@@ -190,7 +190,8 @@ namespace TorreVex
             // The dialog is opened with 3 steps, one for each pd.Increase call below. Every return
             // path after this point closes it.
             pd.Show(this.Owner, "ISBN 검색 중...", 3);
-            string url = @"https://www.nl.go.kr/seoji/SearchApi.do?cert_key=YOUR_CERT_KEY&result_style=json&page_no=1&page_size=1000";
+            // The service key (cert_key) is the setting IsbnCertKey, issued to the user by the service.
+            string url = @"https://www.nl.go.kr/seoji/SearchApi.do?cert_key=" + Properties.Settings.Default.IsbnCertKey + "&result_style=json&page_no=1&page_size=1000";
             #region 검색 조건달기
             if (!string.IsNullOrEmpty(txtTitle.Text))
             {

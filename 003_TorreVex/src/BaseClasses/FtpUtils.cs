@@ -5,6 +5,8 @@ using System.Text;
 using System.Net;
 using System.IO;
 using FluentFTP;
+// FluentFTP 33 names the Upload mode enum FtpRemoteExists (FtpExists is the old name this file was written with).
+using FtpExists = FluentFTP.FtpRemoteExists;
 
 namespace TorreVex.BaseClasses
 {
@@ -331,8 +333,9 @@ namespace TorreVex.BaseClasses
                 }
                 
                 // FtpExists.Skip leaves an existing remote file untouched. FtpVerify.Retry
-                // re-uploads when verification after the transfer fails.
-                bool retVal = ftpClient.UploadFile(localFilepath, remotepath, FtpExists.Skip, false, FtpVerify.Retry);
+                // re-uploads when verification after the transfer fails. Only an upload that was
+                // made counts as true (a skipped file gives false).
+                bool retVal = ftpClient.UploadFile(localFilepath, remotepath, FtpExists.Skip, false, FtpVerify.Retry) == FtpStatus.Success;
                 ftpClient.Disconnect();
                 if (ftpDNFinishEvt != null)
                     ftpDNFinishEvt(retVal);

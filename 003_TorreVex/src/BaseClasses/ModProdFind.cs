@@ -81,6 +81,9 @@ namespace TorreVex.BaseClasses
                 }
                 m_parms.m_FindResultReturnYn = true;
             }
+            // The setup window made for this search is never shown; closed, it does not stay among
+            // the application's windows.
+            m_FindSetupWindow.Close();
             return m_ReturnTable;
         }
 

@@ -87,6 +87,18 @@ namespace TorreVex.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string IsbnCertKey {
+            get {
+                return ((string)(this["IsbnCertKey"]));
+            }
+            set {
+                this["IsbnCertKey"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("ko-KR")]
         public string Language {
             get {

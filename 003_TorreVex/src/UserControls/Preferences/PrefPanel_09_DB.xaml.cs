@@ -500,9 +500,12 @@ namespace TorreVex.UserControls.Preferences
         {
             Cursor = System.Windows.Input.Cursors.Wait;
             WaitDialog wait = new WaitDialog(System.Windows.Application.Current.MainWindow, TorreVex.Properties.Resources.Str06330);
+            // 입력한 사용자FTP 설정으로 원격 경로의 목록을 요청해 본다.
+            string reason = string.Empty;
+            bool connected = new FtpUtils(txtJuso.Text, txtId.Text, txtPassword.Password, txtPort.Text).GetRequest_NoService(txtRemote.Text, ref reason);
             wait.Close();
             Cursor = System.Windows.Input.Cursors.Arrow;
-            
+            MsgBox.ShowInformation(connected ? "FTP 서버에 연결되었습니다." : reason, TorreVex.Properties.Resources.Str01055);
         }
 
         /// <summary>
