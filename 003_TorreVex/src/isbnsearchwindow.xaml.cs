@@ -135,6 +135,7 @@ namespace TorreVex
             if (index >= 0 && index < m_dtTable.Rows.Count)
             {
                 m_dtISBN = m_dtTable.Rows[index];
+                CallerHandler?.Invoke(m_dtISBN["isbn"].ToString(), SaveMode.NONE);   // 부모 폼에 고른 도서를 알린다
             }
 
             Close();
@@ -352,6 +353,7 @@ namespace TorreVex
             if (index >= 0 && index < m_dtTable.Rows.Count)
             {
                 m_dtISBN = m_dtTable.Rows[index];
+                CallerHandler?.Invoke(m_dtISBN["isbn"].ToString(), SaveMode.NONE);
             }
             this.Close();
         }
