@@ -46,6 +46,8 @@ namespace TorreVex
         {
             new MenuScreen(10, "바코드 출력 설정", "BarCodePrintManageUC", () => new BarCodeGeneralPrintSetupWindow()),
             new MenuScreen(10, "휴일 설정", "OptionsWindow_DB", () => new HolidaySettingWindow()),
+            new MenuScreen(20, "반납 관리", "RentManageUC", () => new ReturnManageUC(null)),
+            new MenuScreen(20, "수금", "RecvPayManageUC", () => new ReceiveManageUC(SaveMode.ADDNEW, new ReceiveManageUC.Params())),
             new MenuScreen(90, "제품 등록", "", () => new RegManageWindow(RegManageWindow.RegMode.BASIC)),
             new MenuScreen(90, "네트워크 버전 등록", "", () => new RegManageWindow(RegManageWindow.RegMode.NETWORK)),
             new MenuScreen(90, "PDA 등록", "", () => new RegManageWindow(RegManageWindow.RegMode.PDA)),

@@ -327,9 +327,8 @@ namespace TorreVex
                 DataRow Drow = m_dtTable.Rows[0];
                 Drow["code"] = m_iCode;
                 Drow["recvdate"] = dtpReceiveDate.DateText;
-                // The time is kept only when the date text equals the current time formatted as
-                // "yy-MM-ss". Otherwise it is stored as "00:00:00".
-                Drow["recvtime"] = dtpReceiveDate.DateText == DateTime.Now.ToString("yy-MM-ss") ? DateTime.Now.ToString("HH:mm:ss") : "00:00:00";
+                // Today's date keeps the current time. Any other date is stored as "00:00:00".
+                Drow["recvtime"] = dtpReceiveDate.DateText == DateTime.Now.ToString("yyyy-MM-dd") ? DateTime.Now.ToString("HH:mm:ss") : "00:00:00";
                 Drow["dealtype"] = cmbDealType.SelectedIndex;
                 Drow["ocode"] = GVar.LoginUser.OfficeCode;
                 Drow["ccode"] = fbCustomer.Code;
@@ -368,7 +367,7 @@ namespace TorreVex
                 // m_db. The row is not added to m_dtTable here.
                 Drow = m_dtTable.NewRow();
                 Drow["recvdate"] = dtpReceiveDate.DateText;
-                Drow["recvtime"] = dtpReceiveDate.DateText == DateTime.Now.ToString("yy-MM-ss") ? DateTime.Now.ToString("HH:mm:ss") : "00:00:00";
+                Drow["recvtime"] = dtpReceiveDate.DateText == DateTime.Now.ToString("yyyy-MM-dd") ? DateTime.Now.ToString("HH:mm:ss") : "00:00:00";
                 Drow["dealtype"] = cmbDealType.SelectedIndex;
                 Drow["ocode"] = GVar.LoginUser.OfficeCode;
                 Drow["ccode"] = fbCustomer.Code;
