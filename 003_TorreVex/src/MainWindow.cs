@@ -67,6 +67,8 @@ namespace TorreVex
             new MenuScreen(30, "미반납 상품 현황 옵션", "NoReturnProductReportWindow", () => new NoReturnProductReportSetupWindow(GMod.GetUserConfig("NoReturnProductReportWindow"))),
             new MenuScreen(40, "일정 등록", "ScheduleManageUC", () => new ScheduleSaveWindow(SaveMode.ADDNEW)
                 { m_apt = new DevExpress.XtraScheduler.Appointment(), m_SelectedDate = DateTime.Today, m_SchedulerViewType = DevExpress.XtraScheduler.SchedulerViewType.Month }),
+            new MenuScreen(20, "반납 관리", "RentManageUC", () => new ReturnManageUC(null)),
+            new MenuScreen(20, "수금", "RecvPayManageUC", () => new ReceiveManageUC(SaveMode.ADDNEW, new ReceiveManageUC.Params())),
             new MenuScreen(90, "제품 등록", "", () => new RegManageWindow(RegManageWindow.RegMode.BASIC)),
             new MenuScreen(90, "네트워크 버전 등록", "", () => new RegManageWindow(RegManageWindow.RegMode.NETWORK)),
             new MenuScreen(90, "PDA 등록", "", () => new RegManageWindow(RegManageWindow.RegMode.PDA)),
