@@ -31,15 +31,16 @@ namespace TorreVex
     }
 
     /// <summary>
-    /// 영수증 양식 항목의 구분(rep_type)
+    /// 영수증 양식 항목의 구분(rep_type). 영수증 인쇄(PosReceiptPrint.4/.6)가 숫자로 읽는 값과 같다:
+    /// 0 항목값, 1 품목 목록, 2 치환(담당자/출력일시/잔액), 3 카드/현금영수증 승인, 4 문구, 5 포인트카드 항목값
     /// </summary>
     public enum RepType
     {
-        receipt,
-        person,
-        item,
-        total,
-        ReceiptPointCard,
+        receipt = 0,
+        item = 1,
+        total = 2,
+        person = 3,
+        ReceiptPointCard = 5,
     }
 
     /// <summary>
@@ -51,12 +52,12 @@ namespace TorreVex
     }
 
     /// <summary>
-    /// 영수증 양식 항목 코드(rcode)
+    /// 영수증 양식 항목 코드(rcode): 0은 구분선, 35는 길면 두 줄로 나누어 찍는 항목(PosReceiptPrint.4가 숫자로 읽는 값)
     /// </summary>
     public enum ReceiptType
     {
-        SplitLine,
-        CardNum,
+        SplitLine = 0,
+        CardNum = 35,
     }
 
     /// <summary>
@@ -65,5 +66,24 @@ namespace TorreVex
     public enum UserConfigType
     {
         Totalizer = 1,
+    }
+
+    /// <summary>
+    /// 고객 표시 화면(PosViewWindow)의 광고 그림: 기본 그림 1, 2를 번갈아 보인다
+    /// </summary>
+    public enum enAdvertType
+    {
+        Basic,
+        Normal,
+    }
+
+    /// <summary>
+    /// 고객 표시 화면(PosViewWindow.TextSync)의 금액 칸: 총합계, 단골미수금, 미수전잔
+    /// </summary>
+    public enum enPosViewTotType
+    {
+        Tot,
+        Balance,
+        BalnLast,
     }
 }
