@@ -719,3 +719,58 @@ INSERT INTO `fees` (`code`, `name`, `fee`, `rentdays`, `latefee`, `ocode`, `cate
 INSERT INTO `product_m` (`code`, `code1`, `name`, `hidden`, `data_created`) VALUES (1, '000000', '임의상품', 1, NOW());
 INSERT INTO `product_d` (`pcode`) VALUES (1);
 INSERT INTO `product_status` (`pcode`, `pdcode`) VALUES (1, 1);
+
+-- ---------------------------------------------------------------------------
+-- POS work log and the default receipt layout
+-- ---------------------------------------------------------------------------
+-- POS work log (option POS모니터링수집, ModPosProc): one POS operation such as cancelling a payment approval.
+-- proc_type 2 = approval cancel; key_type 0: mkey = sale_m.midx, 1: mkey = customers.code; sub_key = receive.nidx.
+-- A row without end_time is an operation that stopped half-way.
+CREATE TABLE `pos_proc_log` (
+  `nidx`       INT         NOT NULL AUTO_INCREMENT,
+  `ocode`      INT         NOT NULL DEFAULT 1,
+  `user_code`  INT         NOT NULL DEFAULT 0,
+  `pc_name`    VARCHAR(50) NOT NULL DEFAULT '',
+  `proc_type`  TINYINT     NOT NULL DEFAULT 0,
+  `key_type`   TINYINT     NOT NULL DEFAULT 0,
+  `mkey`       INT         NOT NULL DEFAULT 0,
+  `sub_key`    INT         NOT NULL DEFAULT 0,
+  `start_time` DATETIME    NOT NULL,
+  `end_time`   DATETIME    NULL     DEFAULT NULL,
+  PRIMARY KEY (`nidx`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- Receipt layout 1 (the default of the POS setting POS_영수증양식). rep_type: 0 a value of the receipt's data (rep_col;
+-- data_type 0 text after the alias, 1 an amount right-aligned), 1 the item list (column widths; bigfontyn 0 = barcode
+-- under the name), 2 filled in by the program (rcode 6 user, 10 print time, 14 balance before, 24 balance now),
+-- 3 approvals (rcode 28 card/cash-receipt approvals, 29 signature line, 30 deal number barcode), 4 the memo text.
+-- rcode 0 is a dividing line. The held-sale slip takes the first 12 rows.
+INSERT INTO `receipt_d` (`nidx`, `seq`, `rcode`, `rep_name`, `rep_alias`, `rep_col`, `rep_type`, `data_type`, `prod_length`, `qty_length`, `price_lenght`, `total_lenght`, `total_length`, `bigfontyn`, `doublelineyn`, `memo`) VALUES
+  (1,  1,  1, '상호',         '상호 :',       'o_comp_name',   0, 0,  0, 0, 0, 0, 42, 0, 0, ''),
+  (1,  2,  2, '주소',         '주소 :',       'o_addr',        0, 0,  0, 0, 0, 0, 42, 0, 1, ''),
+  (1,  3,  3, '사업자번호',   '사업자번호 :', 'comp_sn',       0, 0,  0, 0, 0, 0, 42, 0, 0, ''),
+  (1,  4,  4, '대표자',       '대표자 :',     'ceo_name',      0, 0,  0, 0, 0, 0, 42, 0, 0, ''),
+  (1,  5,  5, '전화번호',     '전화번호 :',   'o_telno',       0, 0,  0, 0, 0, 0, 42, 0, 0, ''),
+  (1,  6,  6, '담당자',       '담당자 :',     '',              2, 0,  0, 0, 0, 0, 42, 0, 0, ''),
+  (1,  7, 10, '출력일시',     '출력일시 :',   '',              2, 0,  0, 0, 0, 0, 42, 0, 0, ''),
+  (1,  8,  7, '거래번호',     '거래번호 :',   'dealnum',       0, 0,  0, 0, 0, 0, 42, 0, 0, ''),
+  (1,  9,  0, '구분선',       '',             '',              0, 0,  0, 0, 0, 0, 42, 0, 0, ''),
+  (1, 10,  8, '품목',         '',             '',              1, 0, 20, 6, 8, 8, 42, 0, 0, ''),
+  (1, 11,  0, '구분선',       '',             '',              0, 0,  0, 0, 0, 0, 42, 0, 0, ''),
+  (1, 12,  9, '합계',         '합계',         'tot_amt',       0, 1,  0, 0, 0, 0, 42, 1, 0, ''),
+  (1, 13, 11, '과세물품가액', '과세물품가액', 'sup_tax',       0, 1,  0, 0, 0, 0, 42, 0, 0, ''),
+  (1, 14, 12, '부가세',       '부가세',       'vat',           0, 1,  0, 0, 0, 0, 42, 0, 0, ''),
+  (1, 15, 13, '면세물품가액', '면세물품가액', 'sup_notax',     0, 1,  0, 0, 0, 0, 42, 0, 0, ''),
+  (1, 16,  0, '구분선',       '',             '',              0, 0,  0, 0, 0, 0, 42, 0, 0, ''),
+  (1, 17, 15, '받은금액',     '받은금액',     'receive_money', 0, 1,  0, 0, 0, 0, 42, 0, 0, ''),
+  (1, 18, 16, '현금',         '현금',         'cash_amount',   0, 1,  0, 0, 0, 0, 42, 0, 0, ''),
+  (1, 19, 17, '카드',         '카드',         'card_amount',   0, 1,  0, 0, 0, 0, 42, 0, 0, ''),
+  (1, 20, 18, '할인',         '할인',         'dc',            0, 1,  0, 0, 0, 0, 42, 0, 0, ''),
+  (1, 21, 19, '거스름돈',     '거스름돈',     'changemoney',   0, 1,  0, 0, 0, 0, 42, 0, 0, ''),
+  (1, 22, 14, '전미수',       '전미수',       '',              2, 0,  0, 0, 0, 0, 42, 0, 0, ''),
+  (1, 23, 24, '현미수',       '현미수',       '',              2, 0,  0, 0, 0, 0, 42, 0, 0, ''),
+  (1, 24, 28, '카드승인',     '',             '',              3, 0,  0, 0, 0, 0, 42, 0, 0, ''),
+  (1, 25, 29, '서명',         '',             '',              3, 0,  0, 0, 0, 0, 42, 0, 0, ''),
+  (1, 26, 30, '거래번호 바코드', '',          '',              3, 0,  0, 0, 0, 0, 42, 0, 0, ''),
+  (1, 27,  0, '구분선',       '',             '',              0, 0,  0, 0, 0, 0, 42, 0, 0, ''),
+  (1, 28, 31, '문구',         '',             '',              4, 0,  0, 0, 0, 0, 42, 0, 0, '감사합니다.');

@@ -46,6 +46,13 @@ namespace TorreVex
         {
             new MenuScreen(10, "바코드 출력 설정", "BarCodePrintManageUC", () => new BarCodeGeneralPrintSetupWindow()),
             new MenuScreen(10, "휴일 설정", "OptionsWindow_DB", () => new HolidaySettingWindow()),
+            new MenuScreen(20, "POS 복합결제", "RentPosWindow", () => PosMenu.OpenCashPay(false)),
+            new MenuScreen(20, "POS 미수금 입금", "RentPosWindow", () => PosMenu.OpenCashPay(true)),
+            new MenuScreen(20, "POS 현금영수증 재발행", "RentPosWindow", () => PosMenu.PrintCashReceipt()),
+            new MenuScreen(20, "POS 마감내역서 인쇄", "RentPosWindow", () => PosMenu.PrintAccounts()),
+            new MenuScreen(20, "POS 보류건 인쇄", "RentPosWindow", () => PosMenu.PrintSaleHold()),
+            new MenuScreen(20, "POS 영수증 시험 인쇄", "RentPosWindow", () => PosMenu.PrintTest()),
+            new MenuScreen(20, "POS 돈통 열기", "RentPosWindow", () => PosMenu.OpenCashDrawer()),
             new MenuScreen(90, "제품 등록", "", () => new RegManageWindow(RegManageWindow.RegMode.BASIC)),
             new MenuScreen(90, "네트워크 버전 등록", "", () => new RegManageWindow(RegManageWindow.RegMode.NETWORK)),
             new MenuScreen(90, "PDA 등록", "", () => new RegManageWindow(RegManageWindow.RegMode.PDA)),

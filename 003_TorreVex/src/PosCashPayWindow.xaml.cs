@@ -111,7 +111,7 @@ namespace TorreVex
         {
             if (e.Key == Key.F2 && e.KeyboardDevice.Modifiers == ModifierKeys.None)
             {
-                btnSave.PerformClick();
+                TorreVex.Modules.ControlsUtil.PerformClick(btnSave);
                 e.Handled = true;
             }
         }

@@ -6,7 +6,6 @@ using DevExpress.Data;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Printing;
 using DevExpress.Xpf.Scheduler;
-using TorreVex.Database;
 using MjLib;
 using MjLib.DB;
 using MjWpfControls;

@@ -140,7 +140,7 @@ namespace TorreVex.BaseClasses
             return value.Replace("\\", "\\\\").Replace("'", "''");
         }
 
-        private static void PrintTest(System.Windows.Window win)
+        internal static void PrintTest(System.Windows.Window win)
         {
             InitDrivePrint(win);
 

@@ -8,6 +8,7 @@ using System.Data;
 using System.IO.Ports;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
+using TextAlignment = System.Windows.TextAlignment;
 using MjWpfControls.Report.View;
 using MjWpfControls.Report;
 

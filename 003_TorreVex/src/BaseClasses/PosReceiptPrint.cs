@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Media;
 using Haru.Kiosk.Dao;
 using TorreVex.Actros;
-using TorreVex.Database;
 using TorreVex.Properties;
 using MjLib;
 using MjLib.DB;
