@@ -91,25 +91,16 @@ namespace MjLib.DB
             }
         }
 
-        /// <summary>Runs a statement; the number of rows it matched, or -1 on an error.</summary>
-        public int ExecuteNonQuery(string _sql)
-        {
-            return Execute(_sql, true);
-        }
-
-        /// <summary>ExecuteNonQuery with the values of the statement's @names given as parameters.</summary>
+        /// <summary>
+        /// Runs a statement, with the values of its @names given as parameters if any; the number of rows it
+        /// matched, or -1 on an error.
+        /// </summary>
         public int ExecuteNonQuery(string _sql, params MySqlParameter[] _params)
         {
             return Execute(_sql, true, _params);
         }
 
         /// <summary>ExecuteNonQuery with no message box on an error.</summary>
-        public int ExecuteNonQuerySilent(string _sql)
-        {
-            return Execute(_sql, false);
-        }
-
-        /// <summary>ExecuteNonQuerySilent with the values of the statement's @names given as parameters.</summary>
         public int ExecuteNonQuerySilent(string _sql, params MySqlParameter[] _params)
         {
             return Execute(_sql, false, _params);
@@ -121,39 +112,30 @@ namespace MjLib.DB
         /// </summary>
         public DataTable GetDataTable(string _sql, bool _showErrMsg = true, bool _withKey = false)
         {
-            try
-            {
-                using (var cmd = NewCommand(_sql))
-                using (var da = new MySqlDataAdapter(cmd))
-                {
-                    if (_withKey)
-                        da.MissingSchemaAction = MissingSchemaAction.AddWithKey;
-                    var dt = new DataTable();
-                    da.Fill(dt);
-                    return dt;
-                }
-            }
-            catch (Exception ex)
-            {
-                OnError(ex, _sql, _showErrMsg);
-                return null;
-            }
+            return Fill(_sql, _showErrMsg, _withKey);
         }
 
         /// <summary>GetDataTable with the values of the query's @names given as parameters.</summary>
         public DataTable GetDataTable(string _sql, params MySqlParameter[] _params)
         {
-            return GetDataTable(_sql, true, _params);
+            return Fill(_sql, true, false, _params);
         }
 
         /// <summary>GetDataTable with parameters; no message box on an error when _showErrMsg is false.</summary>
         public DataTable GetDataTable(string _sql, bool _showErrMsg, params MySqlParameter[] _params)
+        {
+            return Fill(_sql, _showErrMsg, false, _params);
+        }
+
+        private DataTable Fill(string _sql, bool _showErrMsg, bool _withKey, params MySqlParameter[] _params)
         {
             try
             {
                 using (var cmd = NewCommand(_sql, _params))
                 using (var da = new MySqlDataAdapter(cmd))
                 {
+                    if (_withKey)
+                        da.MissingSchemaAction = MissingSchemaAction.AddWithKey;
                     var dt = new DataTable();
                     da.Fill(dt);
                     return dt;
