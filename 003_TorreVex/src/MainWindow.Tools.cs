@@ -100,13 +100,13 @@ namespace TorreVex
         }
 
         /// <summary>
-        /// 화면 안의 첫 MjDataGrid(논리 트리)
+        /// 화면 안에 보이는 첫 MjDataGrid(논리 트리; 고르지 않은 탭의 그리드는 건너뛴다)
         /// </summary>
         private static MjDataGrid FindGrid(DependencyObject _parent)
         {
             foreach (object child in LogicalTreeHelper.GetChildren(_parent))
             {
-                MjDataGrid grid = (child as MjDataGrid) ?? ((child is DependencyObject) ? FindGrid((DependencyObject)child) : null);
+                MjDataGrid grid = ((child as MjDataGrid)?.IsVisible == true) ? (MjDataGrid)child : ((child is DependencyObject) ? FindGrid((DependencyObject)child) : null);
                 if (grid != null) return grid;
             }
             return null;

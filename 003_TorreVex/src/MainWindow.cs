@@ -59,7 +59,6 @@ namespace TorreVex
             new MenuScreen(20, "POS 현금영수증 재발행", "RentPosWindow", () => PosMenu.PrintCashReceipt()),
             new MenuScreen(20, "POS 마감내역서 인쇄", "RentPosWindow", () => PosMenu.PrintAccounts()),
             new MenuScreen(20, "POS 보류건 인쇄", "RentPosWindow", () => PosMenu.PrintSaleHold()),
-            new MenuScreen(20, "POS 영수증 시험 인쇄", "RentPosWindow", () => PosMenu.PrintTest()),
             new MenuScreen(20, "POS 돈통 열기", "RentPosWindow", () => PosMenu.OpenCashDrawer()),
             new MenuScreen(30, "대여집계 현황", "", () => new RentTotalReportWindow()),
             new MenuScreen(30, "예약 등록", "ReservationManageUC", () => new ReservationSaveWindow(SaveMode.ADDNEW) { IsShowContinue = true }),

@@ -110,16 +110,6 @@ namespace TorreVex
         }
 
         /// <summary>
-        /// 영수증 프린터 시험 인쇄(미리보기)
-        /// </summary>
-        public static Window PrintTest()
-        {
-            PosReceiptPrint.PrintRcpt((DataTable)null);
-            PosReceiptPrint.PrintTest(Application.Current.MainWindow);
-            return null;
-        }
-
-        /// <summary>
         /// 돈통을 연다
         /// </summary>
         public static Window OpenCashDrawer()

@@ -293,8 +293,8 @@ namespace TorreVex
             m_dtTable.Rows[0]["data_updater"] = GVar.LoginUser.UserCode;
 
             // The schedule entry is written before the reservation row, and both must succeed for
-            // a true result. Only the product text goes through AddSlashes.
-            if(!m_dbSchedules.DBInsert(m_dtTable.Rows[0],fbCustomer.Text,GVar.Db.AddSlashes(fbProductStatus.Text)))
+            // a true result.
+            if(!m_dbSchedules.DBInsert(m_dtTable.Rows[0],fbCustomer.Text,fbProductStatus.Text))
                 return false;
 
             if (!m_dbObject.InsertRow(m_dtTable.Rows[0], true))

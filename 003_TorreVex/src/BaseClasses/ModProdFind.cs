@@ -325,8 +325,8 @@ namespace TorreVex.BaseClasses
             }
 
 
-            // Keyed on code so that Rows.Find can fetch the chosen row.
-            GVar.Db.CreateTablePrimaryKey(dt, new String[] { "code" });
+            // Keyed on pdcode, one per product_d row (volumes of one title share code), so that Rows.Find can fetch the chosen row.
+            GVar.Db.CreateTablePrimaryKey(dt, new String[] { "pdcode" });
 
             // Several matches are listed as "1. (code1) name" in query order for the user to pick
             // by number.
@@ -381,7 +381,7 @@ namespace TorreVex.BaseClasses
                 // only. Rows chosen here keep qty 0.
                 dt.AcceptChanges();
 
-                String pkey = dt.Rows[selIndex]["code"].ToString();
+                String pkey = dt.Rows[selIndex]["pdcode"].ToString();
                 int iQty = int.Parse(dt.Rows[selIndex]["qty"].ToString());
 
                 m_ReturnTable = dt.Clone();
@@ -458,7 +458,7 @@ namespace TorreVex.BaseClasses
                 dt.Columns.Add(dcqty);
             }
 
-            GVar.Db.CreateTablePrimaryKey(dt, new String[] { "code" });
+            GVar.Db.CreateTablePrimaryKey(dt, new String[] { "pdcode" });
 
             // 1개만 나온 경우 바로 리턴
             if (dt.Rows.Count == 1 && !Boolean.Parse(GVar.ConfigPC.GetValue("상품검색시1건활성화", "False")))
@@ -468,7 +468,7 @@ namespace TorreVex.BaseClasses
                 dt.Rows[0]["qty"] = 1;
                 dt.AcceptChanges();
 
-                String pkey = dt.Rows[0]["code"].ToString();
+                String pkey = dt.Rows[0]["pdcode"].ToString();
                 int iQty = int.Parse(dt.Rows[0]["qty"].ToString());
 
                 m_ReturnTable = dt.Clone();

@@ -140,7 +140,7 @@ namespace TorreVex.BaseClasses
             return value.Replace("\\", "\\\\").Replace("'", "''");
         }
 
-        internal static void PrintTest(System.Windows.Window win)
+        private static void PrintTest(System.Windows.Window win)
         {
             InitDrivePrint(win);
 

@@ -68,6 +68,10 @@ namespace TorreVex.UserControls.Preferences
             {
                 return true;
             }
+            if ((bool)chkSpaceCut.Tag != chkSpaceCut.IsChecked || (bool)chkCompSn.Tag != chkCompSn.IsChecked)
+            {
+                return true;
+            }
 
             // This Tag holds a boxed bool, so both sides compare as "True"/"False" text.
             if (chkRentStop.Tag.ToString() != chkRentStop.IsChecked.ToString())//연체대출정지부여
