@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using MjLib.DB;
+using TorreVex.Tests.MjLib;
 using Xunit;
 
 namespace TorreVex.Tests
@@ -11,6 +12,7 @@ namespace TorreVex.Tests
     /// session wait (DbPatchStart) are WPF, so the steps are run as DbPatchStart runs them, through reflection:
     /// Patch_vN, then UpdateVerValue(N). A step whose SQL fails shows a message box, which throws here.
     /// The test makes its own database, TORREVEX_DB_NAME + "_patch" (see .ci/run).
+    /// The database tests share TORREVEX_DB_NAME, which the same steps bring up (PatchedDatabase).
     /// </summary>
     public class AppDbPatchTests
     {
@@ -50,18 +52,7 @@ namespace TorreVex.Tests
             try
             {
                 Assert.True(db.ExecuteNonQuery(SchemaSql()) >= 0);
-
-                Type type = Assembly.Load("TorreVex").GetType("TorreVex.AppDbPatch", true);
-                object patch = Activator.CreateInstance(type, true);
-                const BindingFlags PRIVATE = BindingFlags.Instance | BindingFlags.NonPublic;
-                type.GetField("m_db", PRIVATE).SetValue(patch, db);
-                type.GetField("m_myPCName", PRIVATE).SetValue(patch, "TEST-PC");
-
-                for (int ver = 2; ver <= 13; ver++)
-                {
-                    Assert.True((bool)type.GetMethod("Patch_v" + ver, PRIVATE).Invoke(patch, null));
-                    Assert.True((bool)type.GetMethod("UpdateVerValue", PRIVATE).Invoke(patch, new object[] { ver }));
-                }
+                PatchSteps(db);
 
                 Assert.Equal("13", db.ExecuteScalar("SELECT ver FROM db_version WHERE code='main'"));
                 Assert.Equal("12", db.ExecuteScalar("SELECT COUNT(*) FROM db_version_history WHERE code='main'"));
@@ -83,5 +74,36 @@ namespace TorreVex.Tests
                 db.Close();
             }
         }
+
+        /// <summary>The steps after the database's version, up to 13.</summary>
+        internal static void PatchSteps(Database db)
+        {
+            Type type = Assembly.Load("TorreVex").GetType("TorreVex.AppDbPatch", true);
+            object patch = Activator.CreateInstance(type, true);
+            const BindingFlags PRIVATE = BindingFlags.Instance | BindingFlags.NonPublic;
+            type.GetField("m_db", PRIVATE).SetValue(patch, db);
+            type.GetField("m_myPCName", PRIVATE).SetValue(patch, "TEST-PC");
+
+            for (int ver = int.Parse(db.ExecuteScalar("SELECT ver FROM db_version WHERE code='main'")) + 1; ver <= 13; ver++)
+            {
+                Assert.True((bool)type.GetMethod("Patch_v" + ver, PRIVATE).Invoke(patch, null));
+                Assert.True((bool)type.GetMethod("UpdateVerValue", PRIVATE).Invoke(patch, new object[] { ver }));
+            }
+        }
     }
+
+    /// <summary>TORREVEX_DB_NAME (schema.sql, loaded by .ci/run) brought to version 13 as the program's start does, once for the tests on it.</summary>
+    public sealed class PatchedDatabase
+    {
+        public PatchedDatabase()
+        {
+            Database db = TestDb.Open(Environment.GetEnvironmentVariable("TORREVEX_DB_PASSWORD") ?? "torrevex");
+            Assert.True(db.Connect(false), "no test database: run .ci/run or set TORREVEX_DB_*");
+            AppDbPatchTests.PatchSteps(db);
+            db.Close();
+        }
+    }
+
+    [CollectionDefinition("database")]
+    public class DatabaseCollection : ICollectionFixture<PatchedDatabase> { }
 }

@@ -8,6 +8,7 @@ using Xunit;
 namespace TorreVex.Tests.DbObject
 {
     /// <summary>Payments (receive) of a test customer whose receivable is 10000 and late fee 3000.</summary>
+    [Collection("database")]
     public class RecvTableTests : IDisposable
     {
         private const int CCODE = 9101;
@@ -16,19 +17,6 @@ namespace TorreVex.Tests.DbObject
         public RecvTableTests()
         {
             Assert.True(m_db.Connect(false), "no test database: run .ci/run or set TORREVEX_DB_*");
-            // What AppDbPatch v3 adds and the receive log reads.
-            m_db.ExecuteNonQuery("ALTER TABLE receive ADD COLUMN IF NOT EXISTS dealtype TINYINT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS fee DOUBLE NOT NULL DEFAULT 0,"
-                + " ADD COLUMN IF NOT EXISTS subcode VARCHAR(30) NOT NULL DEFAULT '', ADD COLUMN IF NOT EXISTS submemo VARCHAR(30) NOT NULL DEFAULT '',"
-                + " ADD COLUMN IF NOT EXISTS billnote_code VARCHAR(30) NULL, ADD COLUMN IF NOT EXISTS card_code INT NULL,"
-                + " ADD COLUMN IF NOT EXISTS bankbook_code INT NULL, ADD COLUMN IF NOT EXISTS expiredate DATE NULL");
-            m_db.ExecuteNonQuery("CREATE TABLE IF NOT EXISTS receive_log (logno INT NOT NULL AUTO_INCREMENT, part TINYINT NOT NULL, code INT NOT NULL, ocode INT NOT NULL DEFAULT 1,"
-                + " dealdate DATE NOT NULL, ccode INT NOT NULL, dealtype TINYINT NOT NULL, amount DOUBLE NOT NULL DEFAULT 0, dc DOUBLE NOT NULL DEFAULT 0,"
-                + " total DOUBLE NOT NULL DEFAULT 0, fee DOUBLE NOT NULL DEFAULT 0, savepoint DOUBLE NOT NULL DEFAULT 0, usepoint DOUBLE NOT NULL DEFAULT 0,"
-                + " subcode VARCHAR(30) NOT NULL DEFAULT '', submemo VARCHAR(30) NOT NULL DEFAULT '', billnote_code VARCHAR(30) NULL, card_code INT NULL,"
-                + " bankbook_code INT NULL, expiredate DATE NULL, remarks VARCHAR(100) NOT NULL DEFAULT '', input_type TINYINT NOT NULL DEFAULT 0,"
-                + " pc_mac VARCHAR(100) NOT NULL DEFAULT '', pc_ip VARCHAR(30) NOT NULL DEFAULT '', pc_name VARCHAR(50) NOT NULL DEFAULT '',"
-                + " app_ver VARCHAR(20) NOT NULL DEFAULT '', app_code TINYINT NOT NULL DEFAULT 0, data_created DATETIME NOT NULL, data_creator INT NOT NULL DEFAULT 0,"
-                + " slip_data_created DATETIME NULL, slip_data_creator INT NOT NULL DEFAULT 0, PRIMARY KEY (logno, part))");
             Cleanup();
             m_db.ExecuteNonQuery("INSERT INTO customers (code, name, cur_recvbl, cur_latefee) VALUES (" + CCODE + ", '입금 시험', 10000, 3000)");
         }
@@ -40,6 +28,7 @@ namespace TorreVex.Tests.DbObject
             row["recvdate"] = "2024-05-02";
             row["ccode"] = CCODE;
             row["type"] = _type;
+            row["dealtype"] = 0;
             row["amount"] = _amount;
             row["dc"] = _dc;
             row["total"] = _amount + _dc;

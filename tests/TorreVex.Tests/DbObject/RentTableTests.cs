@@ -7,6 +7,7 @@ using Xunit;
 
 namespace TorreVex.Tests.DbObject
 {
+    [Collection("database")]
     public class RentTableTests : IDisposable
     {
         private readonly Database m_db = TestDb.Open(Environment.GetEnvironmentVariable("TORREVEX_DB_PASSWORD") ?? "torrevex");

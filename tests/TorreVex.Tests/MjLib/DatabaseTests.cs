@@ -40,6 +40,7 @@ namespace TorreVex.Tests.MjLib
         }
     }
 
+    [Collection("database")]
     public class DatabaseTests : IClassFixture<TestDb>
     {
         private readonly Database m_db;
