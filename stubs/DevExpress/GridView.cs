@@ -212,14 +212,16 @@ namespace DevExpress.Xpf.Grid
             remove { RemoveHandler(ColumnHeaderClickEvent, value); }
         }
 
-        /// <summary>Export is not done by this stand-in: no file is written.</summary>
+        /// <summary>Writes the visible, printable columns and rows to an .xlsx file (see GridExport).</summary>
         public void ExportToXlsx(string filePath, XlsxExportOptionsEx options)
         {
+            GridExport.Write(this, new NPOI.XSSF.UserModel.XSSFWorkbook(), filePath, options.ShowGridLines, options.CustomizeCellHandlers);
         }
 
-        /// <summary>Export is not done by this stand-in: no file is written.</summary>
+        /// <summary>Writes the visible, printable columns and rows to an .xls file (see GridExport).</summary>
         public void ExportToXls(string filePath, XlsExportOptionsEx options)
         {
+            GridExport.Write(this, new NPOI.HSSF.UserModel.HSSFWorkbook(), filePath, options.ShowGridLines, options.CustomizeCellHandlers);
         }
     }
 }

@@ -132,14 +132,14 @@ namespace DevExpress.XtraPrinting
         }
     }
 
-    public class XlsxExportOptionsEx
+    public partial class XlsxExportOptionsEx
     {
         public event DevExpress.Export.CustomizeCellEventHandler CustomizeCell;
         public bool ShowGridLines { get; set; }
         public DevExpress.Export.ExportType ExportType { get; set; }
     }
 
-    public class XlsExportOptionsEx
+    public partial class XlsExportOptionsEx
     {
         public event DevExpress.Export.CustomizeCellEventHandler CustomizeCell;
         public bool ShowGridLines { get; set; }

@@ -115,9 +115,10 @@ namespace DevExpress.XtraReports.UI
             }
         }
 
-        /// <summary>HTML export is not done by this stand-in: no file is written.</summary>
+        /// <summary>Writes the pages CreateDocument laid out to an HTML file, each page as a table (see ReportHtmlExport).</summary>
         public void ExportToHtml(string path)
         {
+            ReportHtmlExport.Write(this, path);
         }
     }
 }
