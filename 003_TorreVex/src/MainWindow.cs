@@ -218,5 +218,11 @@ namespace TorreVex
                 e.Cancel = true;
             }
         }
+
+        private void Window_Closed(object sender, EventArgs e)
+        {
+            // 닫기가 취소되지 않았으면 프로그램을 끝낸다. 만들고 보이지 않은 창(인쇄 설정 등)이 남아 있어도 끝나도록 여기서 정한다.
+            Application.Current.Shutdown();
+        }
     }
 }
