@@ -548,7 +548,7 @@ namespace TorreVex
             return true;
         }
 
-        private string GetSerialNumber(object _fKey)
+        internal static string GetSerialNumber(object _fKey)
         {
             string strRetKey = string.Empty;
             string strNumYear = string.Empty;

@@ -57,13 +57,24 @@ namespace TorreVex.DbObject
         {
             Properties.Settings settings = Properties.Settings.Default;
 
-            IsDemoUser = !(settings.Serialnum != string.Empty && settings.BRegistration == BASIC_REGISTERED);
+            // 기본버전 등록: 저장된 제품키가 기본 제품키(LoginWindow.PrevCheck와 RegManageWindow가 확인하는 키)와 같을 때
+            IsDemoUser = !(settings.Serialnum != string.Empty && settings.Serialnum == LoginWindow.GetSerialNumber(6786700)
+                           && settings.BRegistration == BASIC_REGISTERED);
 
             if (IsDemoUser)
             {
                 DateTime start = DateTime.Today;
                 DateTime day;
-                if (DateTime.TryParse(GVar.ConfigDB.GetValue("UseDay", ""), out day) && day < start) start = day;
+                string dbUseDay = GVar.ConfigDB.GetValue("UseDay", "");
+                // 체험 시작일이 어디에도 없으면 오늘을 DB와 이 PC에 저장한다(LoginWindow.ChkDemoEnd처럼).
+                if (dbUseDay == "" && settings.UseDay == "")
+                {
+                    dbUseDay = DateTime.Today.ToString("yyyy-MM-dd");
+                    GVar.ConfigDB.SetValue("UseDay", dbUseDay);
+                    settings.UseDay = dbUseDay;
+                    settings.Save();
+                }
+                if (DateTime.TryParse(dbUseDay, out day) && day < start) start = day;
                 if (DateTime.TryParse(settings.UseDay, out day) && day < start) start = day;
 
                 ExpirationDate = start.Date.AddDays(DEMO_DAYS);
