@@ -29,8 +29,10 @@ namespace DevExpress.Xpf.Bars
 
         public ImageSource Glyph { get; set; }
 
-        /// <summary>Raised by a click on the item in a drawn menu; this stand-in draws no menus.</summary>
+        /// <summary>Raised by a click on the item in the grid's column menu.</summary>
         public event ItemClickEventHandler ItemClick;
+
+        internal void OnItemClick() => ItemClick?.Invoke(this, new ItemClickEventArgs(this));
     }
 
     public class BarButtonItem : BarItem

@@ -258,8 +258,10 @@ namespace DevExpress.Xpf.Editors.Settings
     {
         public GlyphKind GlyphKind { get; set; }
 
-        /// <summary>Raised by a click on the drawn button; this stand-in draws no buttons.</summary>
+        /// <summary>Raised by a click on the button, which the grid draws in an edited cell of the column.</summary>
         public event RoutedEventHandler Click;
+
+        internal void OnClick() => Click?.Invoke(this, new RoutedEventArgs());
     }
 
     public class ButtonEditSettings : TextEditSettings

@@ -197,23 +197,30 @@ namespace DevExpress.Xpf.Grid
         private void Source_ListChanged(object sender, ListChangedEventArgs e)
         {
             if (e.ListChangedType != ListChangedType.ItemChanged || OrderDependsOnValues)
-                order = null;
+                RefreshData();
+            else
+                OnRowsChanged(e.NewIndex);
         }
 
         /// <summary>Whether a changed value can move or hide its row.</summary>
         private bool OrderDependsOnValues => sortColumns.Count > 0 || filterString.Trim() != "";
 
-        private void Source_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e) => order = null;
+        private void Source_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e) => RefreshData();
 
         private void OnViewChanged(DataViewBase oldView, DataViewBase newView)
         {
             if (oldView != null) oldView.DataControl = null;
             if (newView != null) newView.DataControl = this;
+            ShowView(oldView, newView);
         }
 
         #region Rows
 
-        public void RefreshData() => order = null;
+        public void RefreshData()
+        {
+            order = null;
+            OnRowsChanged(-1);
+        }
 
         public void BeginDataUpdate()
         {

@@ -12,14 +12,18 @@ namespace DevExpress.Xpf.Grid
     public abstract class BaseColumn : FrameworkContentElement
     {
         public static readonly DependencyProperty VisibleProperty = DependencyProperty.Register(
-            "Visible", typeof(bool), typeof(BaseColumn), new PropertyMetadata(true));
+            "Visible", typeof(bool), typeof(BaseColumn), new PropertyMetadata(true, OnLayoutChanged));
 
         public static readonly DependencyProperty VisibleIndexProperty = DependencyProperty.Register(
-            "VisibleIndex", typeof(int), typeof(BaseColumn), new PropertyMetadata(-1));
+            "VisibleIndex", typeof(int), typeof(BaseColumn), new PropertyMetadata(-1, OnLayoutChanged));
 
         public static readonly DependencyProperty WidthProperty = DependencyProperty.Register(
             "Width", typeof(double), typeof(BaseColumn),
-            new PropertyMetadata(100d, (d, e) => d.SetValue(ActualWidthProperty, e.NewValue)));
+            new PropertyMetadata(100d, (d, e) =>
+            {
+                d.SetValue(ActualWidthProperty, e.NewValue);
+                OnLayoutChanged(d, e);
+            }));
 
         public static readonly DependencyProperty ActualWidthProperty = DependencyProperty.Register(
             "ActualWidth", typeof(double), typeof(BaseColumn), new PropertyMetadata(100d));
@@ -45,8 +49,12 @@ namespace DevExpress.Xpf.Grid
             set { SetValue(WidthProperty, value); }
         }
 
-        /// <summary>The width the column takes; this grid draws nothing, so it follows Width.</summary>
+        /// <summary>The width the column takes; the drawn column's width is written back to Width, so it follows Width.</summary>
         public double ActualWidth => (double)GetValue(ActualWidthProperty);
+
+        /// <summary>Tells the grid that owns the column to redraw its columns.</summary>
+        private static void OnLayoutChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) =>
+            (d as ColumnBase)?.Owner?.OnColumnLayoutChanged();
     }
 
     /// <summary>A column bound to a field of the rows (or unbound, filled through CustomUnboundColumnData).</summary>

@@ -19,7 +19,7 @@ namespace DevExpress.Xpf.Grid
     public enum GridMenuType { Column, GroupPanel, TotalSummary, GroupSummary, RowCell, FixedTotalSummary, Band }
 
     /// <summary>The view of a grid: which row and column have focus, and how the grid is shown.</summary>
-    public abstract class DataViewBase : Control
+    public abstract partial class DataViewBase : Control
     {
         public static readonly DependencyProperty FocusedRowHandleProperty = DependencyProperty.Register(
             "FocusedRowHandle", typeof(int), typeof(DataViewBase),
@@ -44,6 +44,7 @@ namespace DevExpress.Xpf.Grid
                 if (dataControl != null) dataControl.RemoveHandler(DataControlBase.CurrentColumnChangedEvent, new CurrentColumnChangedEventHandler(OnCurrentColumnChanged));
                 dataControl = value;
                 if (dataControl != null) dataControl.AddHandler(DataControlBase.CurrentColumnChangedEvent, new CurrentColumnChangedEventHandler(OnCurrentColumnChanged));
+                OnDataControlChanged();
             }
         }
 
@@ -66,7 +67,7 @@ namespace DevExpress.Xpf.Grid
             Grid == null ? new List<GridColumn>() : Grid.Columns.Where(c => c.Visible)
                 .OrderBy(c => c.VisibleIndex < 0 ? int.MaxValue : c.VisibleIndex).ToList();
 
-        /// <summary>This grid opens no in-place editors.</summary>
+        /// <summary>The drawn grid's editors are WPF combo boxes and buttons, not BaseEdit editors, so there is none to give.</summary>
         public BaseEdit ActiveEditor => null;
 
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
@@ -111,7 +112,11 @@ namespace DevExpress.Xpf.Grid
             remove { RemoveHandler(ShowGridMenuEvent, value); }
         }
 
-        private void OnFocusedRowHandleChanged(DependencyPropertyChangedEventArgs e) => UpdateFocusedRow();
+        private void OnFocusedRowHandleChanged(DependencyPropertyChangedEventArgs e)
+        {
+            UpdateFocusedRow();
+            ShowFocusedRow();
+        }
 
         /// <summary>Tells the grid and FocusedRowChanged handlers when the focused row is another row than before.</summary>
         internal void UpdateFocusedRow()
@@ -153,14 +158,14 @@ namespace DevExpress.Xpf.Grid
                 FocusedRowHandle = Grid.VisibleRowCount > 0 ? 0 : DataControlBase.InvalidRowHandle;
         }
 
-        /// <summary>Asks ShowingEditor whether the focused cell may be edited; no editor is drawn here.</summary>
+        /// <summary>Asks ShowingEditor whether the focused cell may be edited; this call opens no editor.</summary>
         public void ShowEditor()
         {
             if (Grid != null && Grid.GetRow(FocusedRowHandle) != null)
                 RaiseEvent(new ShowingEditorEventArgs(ShowingEditorEvent, this, FocusedRowHandle, FocusedColumn, Grid.GetRow(FocusedRowHandle)));
         }
 
-        /// <summary>No cells are drawn, so there is no cell element.</summary>
+        /// <summary>The drawn cells are WPF DataGrid cells, not the grid's own cell elements, so none is given.</summary>
         public FrameworkElement GetCellElementByRowHandleAndColumn(int rowHandle, ColumnBase column) => null;
     }
 
