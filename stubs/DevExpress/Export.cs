@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Text;
 using DevExpress.Export;
 using DevExpress.Export.Xl;
@@ -64,7 +65,7 @@ namespace DevExpress.Xpf.Grid
                 {
                     string text = grid.GetCellDisplayText(handle, columns[c]);
                     var e = new CustomizeCellEventArgs { Value = text, DocumentRow = handle + 1, ColumnFieldName = columns[c].FieldName };
-                    e.Formatting.FormatType = IsNumber(grid.GetCellValue(handle, columns[c])) ? FormatType.Custom : FormatType.None;
+                    e.Formatting.FormatType = GridControl.IsNumber(grid.GetCellValue(handle, columns[c])) ? FormatType.Custom : FormatType.None;
                     customizeCell?.Invoke(e);
                     ICell cell = row.CreateCell(c);
                     if (e.Handled)
@@ -122,10 +123,6 @@ namespace DevExpress.Xpf.Grid
             }
             cell.CellStyle = style;
         }
-
-        private static bool IsNumber(object v) =>
-            v is int || v is long || v is short || v is byte || v is decimal || v is double || v is float
-            || v is uint || v is ulong || v is ushort || v is sbyte;
     }
 }
 
@@ -173,8 +170,7 @@ namespace DevExpress.XtraReports.UI
                         if (start > column)
                             html.AppendFormat("<td colspan=\"{0}\"></td>", start - column);
                         html.AppendFormat("<td colspan=\"{0}\" style=\"{1}\">{2}</td>", end - start, CellStyle(cell.Item1, zoom),
-                            (cell.Item1.Text ?? "").Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;")
-                                .Replace("\r\n", "\n").Replace("\n", "<br>"));
+                            WebUtility.HtmlEncode(cell.Item1.Text ?? "").Replace("\r\n", "\n").Replace("\n", "<br>"));
                         column = end;
                     }
                     html.Append("</tr>\n");

@@ -273,7 +273,7 @@ namespace DevExpress.Xpf.Grid
             return string.Compare(a.ToString(), b.ToString(), StringComparison.CurrentCulture);
         }
 
-        private static bool IsNumber(object v) =>
+        internal static bool IsNumber(object v) =>
             v is int || v is long || v is short || v is byte || v is decimal || v is double || v is float
             || v is uint || v is ulong || v is ushort || v is sbyte;
 
