@@ -107,7 +107,6 @@ namespace TorreVex
             }
 
             GVar.License = new DbObject.LicenseInfo();
-            GVar.License.SetLicenseOptions_MDB();
             GVar.MyPC = new MyPC();
 
             return true;

@@ -129,6 +129,12 @@ namespace TorreVex
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
+            // 제품키와 체험 기간 확인: 거부되면 로그인 창이 닫히고 프로그램이 끝난다.
+            if (!GetRegistrationInfo())
+            {
+                return;
+            }
+
             Title = string.Format("{0} {1}", GMod.GetApplicationProductName(), Title);
             ControlsUtil.CenterWindowOnPrimaryScreen(this);
 
@@ -366,14 +372,16 @@ namespace TorreVex
 
         #region DB 업데이트 및 서버 라이센스 체크 함수
 
-        private void GetRegistrationInfo()
+        private bool GetRegistrationInfo()
         {
             if (PrevCheck() == false)
             {
                 Close();
+                return false;
             }
 
             GVar.License.SetLicenseOptions_MDB();
+            return true;
         }
 
         private bool PrevCheck()

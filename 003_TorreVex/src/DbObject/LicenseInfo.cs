@@ -65,16 +65,8 @@ namespace TorreVex.DbObject
             {
                 DateTime start = DateTime.Today;
                 DateTime day;
-                string dbUseDay = GVar.ConfigDB.GetValue("UseDay", "");
-                // 체험 시작일이 어디에도 없으면 오늘을 DB와 이 PC에 저장한다(LoginWindow.ChkDemoEnd처럼).
-                if (dbUseDay == "" && settings.UseDay == "")
-                {
-                    dbUseDay = DateTime.Today.ToString("yyyy-MM-dd");
-                    GVar.ConfigDB.SetValue("UseDay", dbUseDay);
-                    settings.UseDay = dbUseDay;
-                    settings.Save();
-                }
-                if (DateTime.TryParse(dbUseDay, out day) && day < start) start = day;
+                // 체험 시작일은 LoginWindow.ChkDemoEnd가 DB와 이 PC에 저장한다.
+                if (DateTime.TryParse(GVar.ConfigDB.GetValue("UseDay", ""), out day) && day < start) start = day;
                 if (DateTime.TryParse(settings.UseDay, out day) && day < start) start = day;
 
                 ExpirationDate = start.Date.AddDays(DEMO_DAYS);
