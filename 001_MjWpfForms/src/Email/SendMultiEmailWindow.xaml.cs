@@ -201,6 +201,7 @@ namespace MjWpfForms.Email
             }
 
             bool isSend = false;
+            m_sRecFailName = string.Empty;
 
             for (int i = 0; i < m_ToName.Length; i++)
             {
@@ -263,6 +264,7 @@ namespace MjWpfForms.Email
                     {
                         this.Cursor = System.Windows.Input.Cursors.Arrow;
                         MsgBox.ShowError(ex.Message, "");
+                        m_sRecFailName += m_ToName[i] + ",";
                     }
                 }
                 else
@@ -308,6 +310,7 @@ namespace MjWpfForms.Email
                         this.Cursor = System.Windows.Input.Cursors.Arrow;
                         MsgBox.ShowError(ex.Message, "");
                         isSend = false;
+                        m_sRecFailName += m_ToName[i] + ",";
                     }
                 }
             }//For End
@@ -323,8 +326,8 @@ namespace MjWpfForms.Email
             else
             {
                 // Each failed name was appended with a trailing comma, so the last character is
-                // dropped before display. The list is never cleared, so failures from an earlier
-                // click of Send show up again.
+                // dropped before display. The list is cleared at the start of each batch, so only
+                // failures from this click of Send are shown.
                 m_sRecFailName = m_sRecFailName.Substring(0, m_sRecFailName.Length - 1);
                 MsgBox.ShowInformation("[" + m_sRecFailName + MjWpfForms.Properties.Resources.Str086, "");
             }
