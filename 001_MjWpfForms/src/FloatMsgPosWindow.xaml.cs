@@ -39,6 +39,7 @@ namespace MjWpfForms
       if (m_ControlCenter != null)
       {
         Point pt = m_ControlCenter.PointToScreen(new Point(0, 0));
+        pt = PresentationSource.FromVisual(m_ControlCenter).CompositionTarget.TransformFromDevice.Transform(pt);
         Rect rtSrc = new Rect(pt.X, pt.Y, m_ControlCenter.ActualWidth, m_ControlCenter.ActualHeight);
 
         // Example: a control at x 100 with width 300 and a window 100 wide gives Left = 100 + (300
