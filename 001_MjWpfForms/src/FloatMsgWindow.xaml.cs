@@ -39,6 +39,7 @@ namespace MjWpfForms
       if (m_ControlCenter != null)
       {
         Point pt = m_ControlCenter.PointToScreen(new Point(0, 0));
+        pt = PresentationSource.FromVisual(m_ControlCenter).CompositionTarget.TransformFromDevice.Transform(pt);
         Rect rtSrc = new Rect(pt.X, pt.Y, m_ControlCenter.ActualWidth, m_ControlCenter.ActualHeight);
 
         // Centres the window on the control, for example a control 300 wide at x 100 and a window

@@ -75,6 +75,7 @@ namespace MjWpfForms.PhpBridge
             if (m_ControlCenter != null)
             {
                 Point getPoint = m_ControlCenter.PointToScreen(new Point(0, 0));
+                getPoint = PresentationSource.FromVisual(m_ControlCenter).CompositionTarget.TransformFromDevice.Transform(getPoint);
                 Rect rect = new Rect(getPoint.X, getPoint.Y, m_ControlCenter.ActualWidth, m_ControlCenter.ActualHeight);
                 this.Left = rect.Left + ((rect.Width - this.ActualWidth) / 2);
                 this.Top = rect.Top + ((rect.Height - this.ActualHeight) / 2);
