@@ -51,10 +51,9 @@ namespace MjWpfControls
                                 // list.
                                 _list_per.Add(column);
 
-                                // This loop only walks VisibleRowCount list indices. Rows hidden
-                                // by a filter or a collapsed group are not scaled in either
-                                // direction.
-                                for (int i = 0; i < this.VisibleRowCount; i++)//모든 행에대헤서..
+                                // This loop walks every list index of the data source, including
+                                // rows hidden by a filter or a collapsed group.
+                                for (int i = 0; i < this.GetListSourceRowCount(); i++)//모든 행에대헤서..
                                 {
                                     if (this.GetCellValueByListIndex(i, column) != null)// 값들이 있다면
                                     {
@@ -92,7 +91,7 @@ namespace MjWpfControls
                 {
                     for (int j = 0; j < _list_per.Count; j++)
                     {
-                        for (int i = 0; i < this.VisibleRowCount; i++)
+                        for (int i = 0; i < this.GetListSourceRowCount(); i++)
                         {
                             if (this.GetCellValueByListIndex(i, _list_per[j]) != null)
                             {
@@ -119,6 +118,15 @@ namespace MjWpfControls
         }
 
         
+        private int GetListSourceRowCount()
+        {
+            object src = this.ItemsSource;
+            if (src is System.ComponentModel.IListSource)
+                src = ((System.ComponentModel.IListSource)src).GetList();
+            System.Collections.ICollection col = src as System.Collections.ICollection;
+            return col != null ? col.Count : this.VisibleRowCount;
+        }
+
         /// <summary>
         /// This builds a print copy of the grid's DataTable with text in place of lookup values. It
         /// returns null when ItemsSource is not set, and it throws if ItemsSource is not a
@@ -166,14 +174,13 @@ namespace MjWpfControls
 
                         for (int j = 0; j < dt_new.Rows.Count; j++)
                         {
-                            // This uses j as a row handle on the grid and as a row index on the
-                            // table. The two line up only while the grid order matches the table
-                            // order, for example when there is no sort or grouping. An empty or
-                            // null cell stays DBNull.
-                            if ((_grid.GetCellValue(j, column) != null) && (_grid.GetCellValue(j, column).ToString() != ""))//셀에 값이 있는 경우 출력시 게시판그대로 표현을 위해
+                            // This maps table row j to grid list index j and reads the cell through
+                            // that list index's row handle, so sort and grouping do not shift rows.
+                            // An empty or null cell stays DBNull.
+                            if ((_grid.GetCellValueByListIndex(j, column) != null) && (_grid.GetCellValueByListIndex(j, column).ToString() != ""))//셀에 값이 있는 경우 출력시 게시판그대로 표현을 위해
                             {
 
-                                dt_new.Rows[j][column.FieldName] = _grid.GetCellDisplayText(j, column);
+                                dt_new.Rows[j][column.FieldName] = _grid.GetCellDisplayText(_grid.GetRowHandleByListIndex(j), column);
                             }
                         }
                     }
@@ -184,10 +191,10 @@ namespace MjWpfControls
                     {
                         for (int j = 0; j < dt_new.Rows.Count; j++)
                         {
-                            if ((_grid.GetCellValue(j, column) != null) && (_grid.GetCellValue(j, column).ToString() != ""))//셀에 값이 있는 경우 출력시 게시판그대로 표현을 위해
+                            if ((_grid.GetCellValueByListIndex(j, column) != null) && (_grid.GetCellValueByListIndex(j, column).ToString() != ""))//셀에 값이 있는 경우 출력시 게시판그대로 표현을 위해
                             {
 
-                                dt_new.Rows[j][column.FieldName] = _grid.GetCellDisplayText(j, column);
+                                dt_new.Rows[j][column.FieldName] = _grid.GetCellDisplayText(_grid.GetRowHandleByListIndex(j), column);
                             }
                         }
                     }
@@ -287,8 +294,8 @@ namespace MjWpfControls
                 xtraReport[i].CreateDocument(false);
 
                 // A content that has iPrintNum of 1 or 2 but no printer name was not counted
-                // above. Its array is then null or too short, and this step throws.
-                if (cont[i].iPrintNum == 1)
+                // above. It is skipped here as well, so it goes only into the combined report.
+                if ((cont[i].sPrinterName != "") && (cont[i].iPrintNum == 1))
                 {
                     MjDataReportHelper helperOne = new MjDataReportHelper();
                     DataTable _dt_gridOne = this.SetComboBoxTypeColumnsDisplayText(grid[i]);
@@ -310,7 +317,7 @@ namespace MjWpfControls
                     indexPrintOne++;
                 }
 
-                if (cont[i].iPrintNum == 2)
+                if ((cont[i].sPrinterName != "") && (cont[i].iPrintNum == 2))
                 {
                     MjDataReportHelper helperTwo = new MjDataReportHelper();
                     DataTable _dt_gridTwo = this.SetComboBoxTypeColumnsDisplayText(grid[i]);
@@ -405,6 +412,8 @@ namespace MjWpfControls
                 List<GridColumn> _list_per = new List<GridColumn>();//List자료형의 객체 생성. 제너릭 방식
 
                 this.isCellValueChangedNotEvent = true;
+                try
+                {
                 MaskP2TypeDivision_100(_list_per);//Mask P2경우 100으로 나눈다
 
                 cont.CellFontSize = fTextFont;
@@ -553,11 +562,15 @@ namespace MjWpfControls
 
 
 
+                }
+                finally
+                {
                 // This call must follow every earlier path through this branch, or the grid keeps
-                // values divided by 100. An exception thrown before this line leaves them divided.
+                // values divided by 100. It runs in a finally block, so an exception still restores them.
                 MaskP2TypeDivision_100(_list_per, false);//Mask P2경우 100을 다시 곱한다
 
                 this.isCellValueChangedNotEvent = false;
+                }
 
             }
             else
