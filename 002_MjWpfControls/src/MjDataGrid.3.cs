@@ -183,18 +183,20 @@ namespace MjWpfControls
                     // as 12.5%.
                     if ((tes != null) && tes.Mask.ToString() == "P2")
                     {
-                        // For these two report names the loop is left entirely, so no later column
-                        // gets its date width, format backup, printing flag or merge handling. The
+                        // For these two report names the percent division is skipped, while the
+                        // rest of the column handling below still runs. The
                         // restore steps below skip percent columns for the same names.
-                        if (_sFileName.IndexOf("유형별매출현황") > 0) break;
-                        if (_sFileName.IndexOf("일자별매출현황") > 0) break;
+                        if (_sFileName.IndexOf("유형별매출현황") > 0) { }
+                        else if (_sFileName.IndexOf("일자별매출현황") > 0) { }
+                        else
+                        {
 
                         lstPercentColumn.Add(col);
 
                         // The division rewrites the bound data through SetCellValue. The values
                         // are multiplied back after export, and isCellValueChangedNotEvent is
                         // already set to keep value-change handling quiet during both passes.
-                        for (int j = 0; j < this.VisibleRowCount; j++)
+                        for (int j = 0; j < this.GetListSourceRowCount(); j++)
                         {
                             if (this.GetCellValueByListIndex(j, col) != null)
                             {
@@ -214,6 +216,7 @@ namespace MjWpfControls
                         else if ((this.Columns[col.FieldName].SortOrder == DevExpress.Data.ColumnSortOrder.Descending))
                         {
                             this.SortBy(col, ColumnSortOrder.Descending);
+                        }
                         }
 
                     }
@@ -355,7 +358,7 @@ namespace MjWpfControls
                     // division pass.
                     for (int i = 0; i < lstPercentColumn.Count; i++)
                     {
-                        for (int j = 0; j < this.VisibleRowCount; j++)
+                        for (int j = 0; j < this.GetListSourceRowCount(); j++)
                         {
                             if (this.GetCellValueByListIndex(j, lstPercentColumn[i]) != null)
                             {
@@ -433,9 +436,9 @@ namespace MjWpfControls
                 string sMessByMergeToExcel = string.Empty;
 
                 // 이미지 추가
-                Microsoft.Office.Interop.Excel.Application xlApp;
-                Workbook wb;
-                Worksheet sheet;
+                Microsoft.Office.Interop.Excel.Application xlApp = null;
+                Workbook wb = null;
+                Worksheet sheet = null;
 
                 try
                 {
@@ -485,14 +488,17 @@ namespace MjWpfControls
 
                                 for (int i = 0; i < this.VisibleRowCount; i++)
                                 {
-                                    // Row 1 is the header, so grid row i is placed on Excel row
-                                    // i+2. This assumes one exported row per grid row, with no
-                                    // group rows in between.
+                                    // Row 1 is the header, so visible grid row i is placed on Excel
+                                    // row i+2. This assumes one exported row per visible grid row,
+                                    // group rows included.
                                     nExcelRow++;
 
-                                    // The loop index is passed to GetCellValue as a row handle. A
+                                    int nRowHandle = GetRowHandleByVisibleIndex(i);
+                                    if (IsGroupRowHandle(nRowHandle)) continue;
+
+                                    // The row handle of the visible row is passed to GetCellValue. A
                                     // null pcode value throws here.
-                                    sPcode = ((object) this.GetCellValue(i, "pcode")).ToString();
+                                    sPcode = ((object) this.GetCellValue(nRowHandle, "pcode")).ToString();
 
                                     if(sPcode == string.Empty) continue;
 
@@ -539,10 +545,10 @@ namespace MjWpfControls
                                 // 엑셀의 일자필드 확인
                                 Range iRange_Find = null;
                                 // Column headers are read from row 1. A blank header cell has a
-                                // null Value2, and calling ToString on it throws.
+                                // null Value2, which is read as an empty string.
                                 foreach (Range c in sheet.UsedRange.Columns)
                                 {
-                                    if ( ((object) c.Cells[1, 1].Value2).ToString() == "일자" || ((object) c.Cells[1, 1].Value2).ToString() == "dealdate")
+                                    if ( Convert.ToString((object) c.Cells[1, 1].Value2) == "일자" || Convert.ToString((object) c.Cells[1, 1].Value2) == "dealdate")
                                     {
                                         iRange_Find = c;
                                         break;    
@@ -574,7 +580,7 @@ namespace MjWpfControls
                                 Range iRange_Find = null;
                                 foreach (Range c in sheet.UsedRange.Columns)
                                 {
-                                    if (((object)c.Cells[1, 1].Value2).ToString() == "거래처(상호)" || ((object)c.Cells[1, 1].Value2).ToString() == "comp_name")
+                                    if (Convert.ToString((object)c.Cells[1, 1].Value2) == "거래처(상호)" || Convert.ToString((object)c.Cells[1, 1].Value2) == "comp_name")
                                     {
                                         iRange_Find = c;
                                         break;
@@ -670,6 +676,7 @@ namespace MjWpfControls
                         releaseObject(sheet);
                         releaseObject(wb);
                         releaseObject(xlApp);
+                        xlApp = null;
                     }
                     
                     // Merged note rows are added after all Excel Interop work, using the
@@ -726,6 +733,18 @@ namespace MjWpfControls
                     // Errors in post-processing do not stop the export. The message is passed to
                     // ExcelPrint along with the file.
                     sMessByMergeToExcel = Properties.Resources.Str019 + ex.Message;
+                }
+                finally
+                {
+                    if (xlApp != null)
+                    {
+                        if (wb != null) wb.Close(false, Type.Missing, Type.Missing);
+                        xlApp.Quit();
+
+                        if (sheet != null) releaseObject(sheet);
+                        if (wb != null) releaseObject(wb);
+                        releaseObject(xlApp);
+                    }
                 }
 
                 bResult = ExcelPrint(_isOpenExcel, sFileName, sMessByMergeToExcel);

@@ -289,6 +289,9 @@ namespace DevExpress.Xpf.Grid
         public int GetRowVisibleIndexByHandle(int rowHandle) =>
             rowHandle >= 0 && rowHandle < Order.Count ? rowHandle : -1;
 
+        public int GetRowHandleByVisibleIndex(int visibleIndex) =>
+            visibleIndex >= 0 && visibleIndex < Order.Count ? visibleIndex : InvalidRowHandle;
+
         public bool IsGroupRowHandle(int rowHandle) => false;
 
         public object GetRow(int rowHandle) => GetRowByListIndex(GetListIndexByRowHandle(rowHandle));
