@@ -33,20 +33,17 @@ namespace MjWpfControls
             }
             else
             {
-                // The do-while always runs once, because the remainder of a division by 26 is
-                // never above 26. cnt is therefore 1, and the second letter comes from _colCnt %
-                // 26, so 28 gives "AB".
+                // Each pass takes the last letter and puts it in front, so 28 gives "AB" and 52
+                // gives "AZ".
                 int cnt = 0;
                 int divider = 0;
                 do
                 {
-                    divider = _colCnt % 26;
-                    _colCnt -= 26;
+                    divider = (_colCnt - 1) % 26 + 1;
+                    _colCnt = (_colCnt - divider) / 26;
                     cnt++;
-                } while (divider > 26);
-
-                sbCol.Append((char)(64 + Math.Min(cnt, 26)));
-                sbCol.Append((char)(64 + Math.Min(divider, 26)));
+                    sbCol.Insert(0, (char)(64 + divider));
+                } while (_colCnt > 0);
             }
 
             return sbCol.ToString();
@@ -426,9 +423,10 @@ namespace MjWpfControls
             if (_printTextColumnName == string.Empty)
                 _printTextColumnName = _indiCatorColumnName;
             
-            // Rows[0] is read before any loop, so an empty table throws here; callers must pass at
-            // least one row.
+            // An empty table has no groups, so no subtotals are added.
             int totalCnt            = _table.Rows.Count;
+            if (totalCnt == 0)
+                return;
             string previousRowData  = _table.Rows[0][_indiCatorColumnName].ToString();
 
             int i                   = 0;
@@ -501,6 +499,7 @@ namespace MjWpfControls
                     { 
                         cnt = 0;
                         previousRowData = _table.Rows[i][_indiCatorColumnName].ToString();
+                        i--;
                         continue;
                     }
                     else
@@ -724,10 +723,12 @@ namespace MjWpfControls
             if (_printTextColumnName == string.Empty)
                 _printTextColumnName = _indiCatorColumnName[0];
             
+            // An empty table has no groups, so no subtotals are added.
             int totalCnt            = _table.Rows.Count;
+            if (totalCnt == 0)
+                return;
             int i                   = 0;
-            // previousRowData holds one key per indicator column from row 0, so an empty table
-            // throws here as well.
+            // previousRowData holds one key per indicator column from row 0.
             string[] previousRowData  = new string[_indiCatorColumnName.Length];
             for (i = 0; i < _indiCatorColumnName.Length; i++)
             {
