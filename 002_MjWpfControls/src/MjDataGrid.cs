@@ -80,6 +80,7 @@ namespace MjWpfControls
                 // The popup opens at the grid's top-left corner in screen coordinates, not centred
                 // on the owner window.
                 Point p = base.PointToScreen(new Point(0, 0));
+                p = PresentationSource.FromVisual(this).CompositionTarget.TransformFromDevice.Transform(p);
                 w.Left = p.X;
                 w.Top = p.Y;
                 w.Owner = Window.GetWindow(this);
@@ -93,6 +94,7 @@ namespace MjWpfControls
             {
                 MJDataGridSizePopup w = new MJDataGridSizePopup(SizeChangeType.FontSize, GetRowChangedStyle(SizeChangeType.FontSize));
                 Point p = base.PointToScreen(new Point(0, 0));
+                p = PresentationSource.FromVisual(this).CompositionTarget.TransformFromDevice.Transform(p);
                 w.Left = p.X;
                 w.Top = p.Y;
                 w.Owner = Window.GetWindow(this);
@@ -110,6 +112,7 @@ namespace MjWpfControls
                 {
                     MJDataGridAlternateRowBackgroundPopup w = new MJDataGridAlternateRowBackgroundPopup(Properties.Settings1.Default.AlternateRowBackground);
                     Point p = base.PointToScreen(new Point(0, 0));
+                    p = PresentationSource.FromVisual(this).CompositionTarget.TransformFromDevice.Transform(p);
                     w.Left = p.X;
                     w.Top = p.Y;
                     w.Owner = Window.GetWindow(this);
@@ -172,6 +175,7 @@ namespace MjWpfControls
             {
                 MjDataGridPrintOptionWindow w = new MjDataGridPrintOptionWindow(this);
                 Point p = base.PointToScreen(new Point(0, 0));
+                p = PresentationSource.FromVisual(this).CompositionTarget.TransformFromDevice.Transform(p);
                 w.Left = p.X;
                 w.Top = p.Y;
                 // The owner is the owner of the grid's window, not the grid's window itself,
@@ -208,6 +212,7 @@ namespace MjWpfControls
                 // same key, so this entry needs a config manager to be set.
                 MjDataGridRefreshDataClearSortPopup win = new MjDataGridRefreshDataClearSortPopup(m_cfgGrid);
                 Point p = base.PointToScreen(new Point(0, 0));
+                p = PresentationSource.FromVisual(this).CompositionTarget.TransformFromDevice.Transform(p);
                 win.Left = p.X;
                 win.Top = p.Y;
                 win.Owner = Window.GetWindow(this);
@@ -444,7 +449,10 @@ namespace MjWpfControls
         {
             SetMjStyle(_cfgGrid, _win, _eStyle, new MjDataGridStyleBuilder(), _isRestoreLayout, _configFileSuffix, _isReLoad, _isMoveColumnTabKey);
             if (_useCustomSummary == CustomSummaryType.Normal)
+            {
+                this.CustomSummary -= new DevExpress.Data.CustomSummaryEventHandler(MjDataGrid_CustomSummary);
                 this.CustomSummary += new DevExpress.Data.CustomSummaryEventHandler(MjDataGrid_CustomSummary);
+            }
         }
 
         public void SetMjStyle(
@@ -739,9 +747,11 @@ namespace MjWpfControls
 
             List<GridColumn> groupColumns = new List<GridColumn>();
             // Cell value change events are turned off while MaskP2TypeDivision_100 changes values
-            // for the report, and turned back on at the end. An exception in between leaves them
-            // off.
+            // for the report, and turned back on at the end, even when an exception occurs in
+            // between.
             isCellValueChangedNotEvent = true;
+            try
+            {
             MaskP2TypeDivision_100(groupColumns, true);
 
             cont.CellFontSize = CellFontSize;
@@ -793,9 +803,12 @@ namespace MjWpfControls
             SetScaleFactor(report, m_cfgGrid);
 
             report.ExportToHtml(_filePath);
-
-            MaskP2TypeDivision_100(groupColumns, false);
-            isCellValueChangedNotEvent = false;
+            }
+            finally
+            {
+                MaskP2TypeDivision_100(groupColumns, false);
+                isCellValueChangedNotEvent = false;
+            }
         }
     }
 }
