@@ -139,8 +139,8 @@ namespace MjWpfControls
                 else if (e.Key == Key.Left && e.KeyboardDevice.Modifiers == ModifierKeys.None)      // left key를 눌렀?
                 {
                     // On the first visible column, Left is swallowed unless a TextEdit is active
-                    // and has a selection. With no selection, a plain Left is always blocked
-                    // there.
+                    // and has a selection or the caret is past the start. With no selection, a
+                    // plain Left is blocked there only when the caret is at the start.
                     if (CurrentColumn == tableView.VisibleColumns[0])
                     {
                         if (tableView.ActiveEditor == null || tableView.ActiveEditor.GetType() != typeof(TextEdit))
@@ -151,7 +151,7 @@ namespace MjWpfControls
 
                         TextEdit edit = (TextEdit)tableView.ActiveEditor;
 
-                        if (edit.SelectionLength == 0)
+                        if (edit.SelectionLength == 0 && edit.CaretIndex <= 0)
                         {
                             e.Handled = true;
                             return;
