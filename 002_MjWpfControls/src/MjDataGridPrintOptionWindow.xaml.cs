@@ -125,17 +125,17 @@ namespace MjWpfControls
 
         /// <summary>
         /// Same limits as the size popup: title font 8 to 50, header font 8 to 30, cell font 8 to
-        /// 30, line height 20 to 99, with both ends allowed. Each box is checked for empty before
+        /// 30, line height 20 to 99, with both ends allowed. Each box is checked for a number before
         /// it is parsed, and the first failure stops the check.
         /// </summary>
         private bool IsValid()
         {
-            if (txtTitleFontSize.Text.ToString().Equals(string.Empty))
+            if (!IsNumber(txtTitleFontSize.Text.ToString()))
             {
                 MessageBox.Show(Properties.Resources.Str021);
                 return false;
             }
-            if (txtHeaderFontSize.Text.ToString().Equals(string.Empty))
+            if (!IsNumber(txtHeaderFontSize.Text.ToString()))
             {
                 MessageBox.Show(Properties.Resources.Str021);
                 return false;
@@ -162,7 +162,7 @@ namespace MjWpfControls
             }
 
 
-            if (txtFontSize.Text.ToString().Equals(string.Empty))
+            if (!IsNumber(txtFontSize.Text.ToString()))
             {
                 MessageBox.Show(Properties.Resources.Str021);
                 return false;
@@ -178,7 +178,7 @@ namespace MjWpfControls
                 return false;
             }
 
-            if (txtHeightSize.Text.ToString().Equals(string.Empty))
+            if (!IsNumber(txtHeightSize.Text.ToString()))
             {
                 MessageBox.Show(Properties.Resources.Str021);
                 return false;
@@ -196,6 +196,12 @@ namespace MjWpfControls
 
 
             return true;
+        }
+
+        private static bool IsNumber(string text)
+        {
+            double value;
+            return double.TryParse(text, out value);
         }
     }
 }
