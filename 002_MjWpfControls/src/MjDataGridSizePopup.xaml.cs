@@ -35,8 +35,9 @@ namespace MjWpfControls
 
         private void btnOK_Click(object sender, RoutedEventArgs e)
         {
-            // An empty box is rejected first, because double.Parse would throw on it.
-            if (txtSize.Text.ToString().Equals(string.Empty))
+            // An empty or non-numeric box is rejected first, because double.Parse would throw on it.
+            double parsedSize;
+            if (txtSize.Text.ToString().Equals(string.Empty) || !double.TryParse(txtSize.Text.ToString(), out parsedSize))
             {
                 MessageBox.Show(Properties.Resources.Str027);
                 return;
