@@ -251,7 +251,8 @@ namespace MjWpfControls
 
             // Only the up step on the start date can push it past the end date, so only this
             // button applies the end-date guard.
-            if (Convert.ToDateTime(datePicker1.Text) > Convert.ToDateTime(datePicker2.Text))
+            if (!string.IsNullOrEmpty(datePicker1.Text) && !string.IsNullOrEmpty(datePicker2.Text) &&
+                Convert.ToDateTime(datePicker1.Text) > Convert.ToDateTime(datePicker2.Text))
             {
                 datePicker2.DateTime = datePicker1.DateTime;
                 datePicker2.Text = DateTime.Parse(datePicker1.Text).ToString("yyyy-MM-dd");
@@ -279,7 +280,7 @@ namespace MjWpfControls
         {
             // The end date steps down only while it is later than the start date, so it never
             // drops below the start date.
-            if (Convert.ToDateTime(datePicker1.Text) < datePicker2.DateTime)
+            if (!string.IsNullOrEmpty(datePicker1.Text) && Convert.ToDateTime(datePicker1.Text).AddDays(1) <= datePicker2.DateTime)
             {
                 datePicker2.DateTime = datePicker2.DateTime.AddDays(-1);
             }
