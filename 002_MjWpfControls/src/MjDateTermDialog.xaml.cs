@@ -451,9 +451,9 @@ namespace MjWpfControls
                 }
             else
             {
-                // This branch also runs for months other than February, so a flag still set after
-                // an end leaves February adds one day when a leap year is reached, e.g. 03-10
-                // becomes 03-11.
+                // This branch runs for months other than February, so a flag still set after an
+                // end leaves February is cleared and the day is kept, e.g. 03-10 stays 03-10.
+                m_bLeapYear1 = false;
                 if (m_bLeapYear1)
                 {
                     if (DateTime.IsLeapYear(datePicker1.DateTime.Year + _addYears))
@@ -495,6 +495,7 @@ namespace MjWpfControls
                 }
             else
             {
+                m_bLeapYear2 = false;
                 if (m_bLeapYear2)
                 {
                     if (DateTime.IsLeapYear(datePicker2.DateTime.Year + _addYears))
@@ -666,7 +667,8 @@ namespace MjWpfControls
         private void btnUp1_Click(object sender, RoutedEventArgs e)
         {
             datePicker1.DateTime = datePicker1.DateTime.AddDays(1);
-            if (Convert.ToDateTime(datePicker1.Text) > Convert.ToDateTime(datePicker2.Text))
+            if (!string.IsNullOrEmpty(datePicker1.Text) && !string.IsNullOrEmpty(datePicker2.Text)
+                && Convert.ToDateTime(datePicker1.Text) > Convert.ToDateTime(datePicker2.Text))
             {
                 datePicker2.DateTime = datePicker1.DateTime;
                 datePicker2.Text = DateTime.Parse(datePicker1.Text).ToString("yyyy-MM-dd");
@@ -693,7 +695,7 @@ namespace MjWpfControls
         /// </summary>
         private void btnDn2_Click(object sender, RoutedEventArgs e)
         {
-            if (Convert.ToDateTime(datePicker1.Text) < datePicker2.DateTime)
+            if (!string.IsNullOrEmpty(datePicker1.Text) && Convert.ToDateTime(datePicker1.Text).AddDays(1) <= datePicker2.DateTime)
                 datePicker2.DateTime = datePicker2.DateTime.AddDays(-1);
 
         }
