@@ -277,6 +277,7 @@ namespace MjWpfControls
 
 			// If the start passes the end, the end is set from the start's text; the start is then
 			// selected and refocused so it can be retyped.
+			if (string.IsNullOrEmpty(datePicker1.Text) || string.IsNullOrEmpty(datePicker2.Text)) return;
 			if (Convert.ToDateTime(datePicker1.Text) > Convert.ToDateTime(datePicker2.Text)) 
 			{
 				datePicker2.Text = DateTime.Parse(datePicker1.Text).ToString("yyyy-MM-dd HH:mm:ss").Substring(0,11) + DateTime.Parse(datePicker1.Text).ToString("yyyy-MM-dd HH:mm:ss").Substring(11);
@@ -301,7 +302,8 @@ namespace MjWpfControls
 		{
 			// The end moves back only while it is after the start, so stepping down cannot cross
 			// it.
-			if (Convert.ToDateTime(datePicker1.Text) < datePicker2.DateTime)
+			if (string.IsNullOrEmpty(datePicker1.Text)) return;
+			if (Convert.ToDateTime(datePicker1.Text).AddDays(1) <= datePicker2.DateTime)
 			datePicker2.DateTime = datePicker2.DateTime.AddDays(-1);
 		}
 		//--------------------------------------------------------------------------------
