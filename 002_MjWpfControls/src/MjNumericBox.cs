@@ -65,8 +65,6 @@ namespace MjWpfControls
 
         protected override void OnLostFocus(RoutedEventArgs e)
         {
-            m_isUserInput = false;
-
             // Empty, non-numeric or zero text is reset to the zero text, e.g. "0.00" for 2 places,
             // with the change guard set so DoTextChanged does not reformat it.
             if (Text == string.Empty || !IsNumeric(Text) || GMod.ConvertToDouble(Text) == 0)
@@ -75,6 +73,8 @@ namespace MjWpfControls
                 Text = m_zeroText;
                 m_isSkip_ChangeEvent = false;
             }
+
+            m_isUserInput = false;
 
             base.OnLostFocus(e);
         }
@@ -289,12 +289,12 @@ namespace MjWpfControls
                 return true;
 
             Regex regex;
-            // The pattern checks for at least one allowed character rather than checking every
-            // character, so mixed input passes when any character matches.
+            // The pattern checks every character, so input passes only when all characters are
+            // allowed.
             if (m_decimalPlaces == 0)
-                regex = new Regex("[0-9-]"); //regex that matches allowed text
+                regex = new Regex("^[0-9-]+$"); //regex that matches allowed text
             else
-                regex = new Regex("[0-9.-]"); //regex that matches allowed text
+                regex = new Regex("^[0-9.-]+$"); //regex that matches allowed text
 
             return regex.IsMatch(_text);
         }
@@ -305,8 +305,11 @@ namespace MjWpfControls
             if (e.DataObject.GetDataPresent(typeof(System.String)))
             {
                 String text = (String)e.DataObject.GetData(typeof(System.String));
+                // The box keeps only the first line of pasted text, and the thousands separators
+                // it shows itself may come back in a paste, e.g. "1,234" copied from a grid cell.
+                string pasted = text.Split('\r', '\n')[0].Trim().Replace(",", string.Empty);
 
-                if (!IsTextAllowed(text))
+                if (pasted == string.Empty || !IsTextAllowed(pasted))
                 {
                     e.CancelCommand();
                     return;
