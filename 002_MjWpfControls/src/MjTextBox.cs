@@ -417,7 +417,7 @@ namespace MjWpfControls
             // "02" takes a 2-digit area code, other numbers starting with 0 that have 9 or more
             // digits take 3, and the last four digits always form the final group: "0311234567"
             // becomes "031-123-4567", "12345678" becomes "1234-5678".
-            if (returnString.StartsWith("02"))
+            if (returnString.StartsWith("02") && returnString.Length >= 7)
                 nPointer = 2;
             else if (returnString.StartsWith("0") && returnString.Length >= 9)
                 nPointer = 3;
