@@ -924,10 +924,9 @@ namespace TorreVex
             strsql += " `seq` INT(11) NOT NULL COMMENT '디테일순번',";
             strsql += " `pcode` INT(11) NOT NULL COMMENT '상품코드',";
             strsql += " `ord_ccode` INT(11) NULL DEFAULT NULL COMMENT '외주처',";
-            // DOUBLE(22, 0) has a scale of 0, so quantities are stored as whole numbers. A
-            // fractional value is rounded when it is saved, unlike the plain DOUBLE qty columns in
-            // the other tables.
-            strsql += " `qty` DOUBLE(22, 0) NOT NULL DEFAULT '0' COMMENT '수량',";
+            // qty is a plain DOUBLE, so fractional quantities are kept as they are, like the qty
+            // columns in the other tables.
+            strsql += " `qty` DOUBLE NOT NULL DEFAULT '0' COMMENT '수량',";
             // makeyn uses 0 for not yet processed and 1 for processed. It is a plain flag and
             // nothing ties it to stock movements.
             strsql += " `makeyn` TINYINT(1) NOT NULL DEFAULT '0' COMMENT '외주처리여부(0:처리안함, 1:처리함)',";
