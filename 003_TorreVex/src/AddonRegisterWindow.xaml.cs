@@ -342,7 +342,7 @@ namespace TorreVex
 			{
 				// insert
 				System.Text.StringBuilder sbInsert = new System.Text.StringBuilder();
-				sQuery = "INSERT INTO authority_item (code, name, auth_cate_code, view_auth_able, input_auth_able, edit_auth_able, del_auth_able, data_created) VALUES (";
+				sQuery = "INSERT INTO authority_item (code, name, auth_cate_code, view_auth_able, input_auth_able, edit_auth_able, del_auth_able, use_pda, use_android, remarks, data_created) VALUES (";
 				GVar.Db.InsertAppendA(sbInsert, _authItemCode);
 				GVar.Db.InsertAppendA(sbInsert, _authName);
 				GVar.Db.InsertAppendN(sbInsert, _category);
@@ -350,6 +350,9 @@ namespace TorreVex
 				GVar.Db.InsertAppendN(sbInsert, _inputEnabled ? 1 : 0);
 				GVar.Db.InsertAppendN(sbInsert, _editEnabled ? 1 : 0);
 				GVar.Db.InsertAppendN(sbInsert, _deleteEnabled ? 1 : 0);
+				GVar.Db.InsertAppendN(sbInsert, _usePda ? 1 : 0);
+				GVar.Db.InsertAppendN(sbInsert, _useAndroid ? 1 : 0);
+				GVar.Db.InsertAppendA(sbInsert, _remarks);
 				GVar.Db.InsertAppendN(sbInsert, "NOW()");
 				sbInsert.Append(")");
 
