@@ -485,6 +485,7 @@ namespace TorreVex {
             sql += " SELECT " ;
             sql += " b.name AS category_name, " ;
             sql += " a.code, a.auth_cate_code, " ;
+            sql += " a.name AS name_ko, " ;
             if ( Settings.Default.Language == "ko-KR" ) {
                 sql += "a.name, " ;
             } else {
@@ -595,18 +596,21 @@ namespace TorreVex {
             ProgressDialog progress = new ProgressDialog();
             progress.Show(this.Owner, msg, maxValue);
            
-            // Row i of m_dtSetTable is written to grid row handle i and to the database by index.
-            // Both must list the same rows in the same order.
+            // Row i of m_dtSetTable is written to the grid row that shows it and to the database
+            // through that row's handle. Rows hidden by the grid filter are skipped.
             for ( int i = 0; i < m_dtSetTable.Rows.Count; ++i ) {             
                 progress.Increase();
+
+                int rowHandle = dataGridSet.GetRowHandleByListIndex( i );
+                if ( rowHandle < 0 ) continue;
 
                 // Items whose name contains one of these phrases are handled in reverse. Granting
                 // all clears their rights, and revoking all leaves them untouched. For example,
                 // with bAuth = true a row named with "제한" gets every allowed flag set to false.
-                if ( !m_dtSetTable.Rows[ i ][ "name" ].ToString().Contains( "제한" )
-                    && !m_dtSetTable.Rows[ i ][ "name" ].ToString().Contains( "타지점 매입가 숨김" )
-                    && !m_dtSetTable.Rows[ i ][ "name" ].ToString().Contains( "재고이동 출고창고 고정" )
-                    && !m_dtSetTable.Rows[ i ][ "name" ].ToString().Contains( "[천년3S] 본인 자료만 사용" ) ) {
+                if ( !m_dtSetTable.Rows[ i ][ "name_ko" ].ToString().Contains( "제한" )
+                    && !m_dtSetTable.Rows[ i ][ "name_ko" ].ToString().Contains( "타지점 매입가 숨김" )
+                    && !m_dtSetTable.Rows[ i ][ "name_ko" ].ToString().Contains( "재고이동 출고창고 고정" )
+                    && !m_dtSetTable.Rows[ i ][ "name_ko" ].ToString().Contains( "[천년3S] 본인 자료만 사용" ) ) {
                     // Only flags the item supports (the *_able columns) are touched. Each touched
                     // flag costs one database write, so a row can issue up to four statements.
                     if ( Convert.ToBoolean( m_dtSetTable.Rows[ i ][ "view_auth_able" ] ).Equals( true ) ) {
@@ -618,28 +622,28 @@ namespace TorreVex {
                             if ( m_dtSetTable.Rows[ i ][ "code" ].ToString() == "PosLimitFunction"
                                 || m_dtSetTable.Rows[ i ][ "code" ].ToString() == "PosSumtotalInvisible"
                                 || m_dtSetTable.Rows[ i ][ "code" ].ToString() == "PosCustomerSerchLimit" ) {
-                                dataGridSet.SetCellValue( i, "view_auth_allow", !bAuth );
-                                UpdateAuthSetTable( i, "view_auth_allow", !bAuth );
+                                dataGridSet.SetCellValue( rowHandle, "view_auth_allow", !bAuth );
+                                UpdateAuthSetTable( rowHandle, "view_auth_allow", !bAuth );
                             } else {
-                                dataGridSet.SetCellValue( i, "view_auth_allow", bAuth );
-                                UpdateAuthSetTable( i, "view_auth_allow", bAuth );
+                                dataGridSet.SetCellValue( rowHandle, "view_auth_allow", bAuth );
+                                UpdateAuthSetTable( rowHandle, "view_auth_allow", bAuth );
                             }
                         } else {
-                            dataGridSet.SetCellValue( i, "view_auth_allow", bAuth );
-                            UpdateAuthSetTable( i, "view_auth_allow", bAuth );
+                            dataGridSet.SetCellValue( rowHandle, "view_auth_allow", bAuth );
+                            UpdateAuthSetTable( rowHandle, "view_auth_allow", bAuth );
                         }
                     }
                     if ( Convert.ToBoolean( m_dtSetTable.Rows[ i ][ "input_auth_able" ] ).Equals( true ) ) {
-                        dataGridSet.SetCellValue( i, "input_auth_allow", bAuth );
-                        UpdateAuthSetTable( i, "input_auth_allow", bAuth );
+                        dataGridSet.SetCellValue( rowHandle, "input_auth_allow", bAuth );
+                        UpdateAuthSetTable( rowHandle, "input_auth_allow", bAuth );
                     }
                     if ( Convert.ToBoolean( m_dtSetTable.Rows[ i ][ "edit_auth_able" ] ).Equals( true ) ) {
-                        dataGridSet.SetCellValue( i, "edit_auth_allow", bAuth );
-                        UpdateAuthSetTable( i, "edit_auth_allow", bAuth );
+                        dataGridSet.SetCellValue( rowHandle, "edit_auth_allow", bAuth );
+                        UpdateAuthSetTable( rowHandle, "edit_auth_allow", bAuth );
                     }
                     if ( Convert.ToBoolean( m_dtSetTable.Rows[ i ][ "del_auth_able" ] ).Equals( true ) ) {
-                        dataGridSet.SetCellValue( i, "del_auth_allow", bAuth );
-                        UpdateAuthSetTable( i, "del_auth_allow", bAuth );
+                        dataGridSet.SetCellValue( rowHandle, "del_auth_allow", bAuth );
+                        UpdateAuthSetTable( rowHandle, "del_auth_allow", bAuth );
                     }
                 } else {
                     if ( bAuth ) {
@@ -649,28 +653,28 @@ namespace TorreVex {
                                 if ( m_dtSetTable.Rows[ i ][ "code" ].ToString() == "PosLimitFunction"
                                     || m_dtSetTable.Rows[ i ][ "code" ].ToString() == "PosSumtotalInvisible"
                                     || m_dtSetTable.Rows[ i ][ "code" ].ToString() == "PosCustomerSerchLimit" ) {
-                                    dataGridSet.SetCellValue( i, "view_auth_allow", bAuth );
-                                    UpdateAuthSetTable( i, "view_auth_allow", bAuth );
+                                    dataGridSet.SetCellValue( rowHandle, "view_auth_allow", bAuth );
+                                    UpdateAuthSetTable( rowHandle, "view_auth_allow", bAuth );
                                 } else {
-                                    dataGridSet.SetCellValue( i, "view_auth_allow", !bAuth );
-                                    UpdateAuthSetTable( i, "view_auth_allow", !bAuth );
+                                    dataGridSet.SetCellValue( rowHandle, "view_auth_allow", !bAuth );
+                                    UpdateAuthSetTable( rowHandle, "view_auth_allow", !bAuth );
                                 }
                             } else {
-                                dataGridSet.SetCellValue( i, "view_auth_allow", !bAuth );
-                                UpdateAuthSetTable( i, "view_auth_allow", !bAuth );
+                                dataGridSet.SetCellValue( rowHandle, "view_auth_allow", !bAuth );
+                                UpdateAuthSetTable( rowHandle, "view_auth_allow", !bAuth );
                             }
                         }
                         if ( Convert.ToBoolean( m_dtSetTable.Rows[ i ][ "input_auth_able" ] ).Equals( true ) ) {
-                            dataGridSet.SetCellValue( i, "input_auth_allow", !bAuth );
-                            UpdateAuthSetTable( i, "input_auth_allow", !bAuth );
+                            dataGridSet.SetCellValue( rowHandle, "input_auth_allow", !bAuth );
+                            UpdateAuthSetTable( rowHandle, "input_auth_allow", !bAuth );
                         }
                         if ( Convert.ToBoolean( m_dtSetTable.Rows[ i ][ "edit_auth_able" ] ).Equals( true ) ) {
-                            dataGridSet.SetCellValue( i, "edit_auth_allow", !bAuth );
-                            UpdateAuthSetTable( i, "edit_auth_allow", !bAuth );
+                            dataGridSet.SetCellValue( rowHandle, "edit_auth_allow", !bAuth );
+                            UpdateAuthSetTable( rowHandle, "edit_auth_allow", !bAuth );
                         }
                         if ( Convert.ToBoolean( m_dtSetTable.Rows[ i ][ "del_auth_able" ] ).Equals( true ) ) {
-                            dataGridSet.SetCellValue( i, "del_auth_allow", !bAuth );
-                            UpdateAuthSetTable( i, "del_auth_allow", !bAuth );
+                            dataGridSet.SetCellValue( rowHandle, "del_auth_allow", !bAuth );
+                            UpdateAuthSetTable( rowHandle, "del_auth_allow", !bAuth );
                         }
                     }}
             }
