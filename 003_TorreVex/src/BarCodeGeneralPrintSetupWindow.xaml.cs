@@ -85,7 +85,10 @@ namespace TorreVex
             {
                 LocalPrintServer server = new LocalPrintServer();
                 PrintQueue pq = server.DefaultPrintQueue;
-                sDefaultPrinter = pq.FullName;
+                if (pq != null)
+                {
+                    sDefaultPrinter = pq.FullName;
+                }
             }
             // A saved barcode printer takes precedence over the system default.
             if (Properties.Settings.Default.Printer_Barcode != "")
@@ -431,6 +434,11 @@ namespace TorreVex
                     case 8:
                         this.cmbNote3.IsEnabled = true;
                         this.cmbNote4.IsEnabled = true;
+                        if (this.cmbNote5.SelectedIndex == 0 && this.cmbNote6.SelectedIndex == 0)
+                        {
+                            this.cmbNote1.IsEnabled = true;
+                            this.cmbNote2.IsEnabled = true;
+                        }
                         break;
 
                 }
