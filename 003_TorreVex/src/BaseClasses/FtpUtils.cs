@@ -251,13 +251,16 @@ namespace TorreVex.BaseClasses
             ftpWebRequest.Method = WebRequestMethods.Ftp.UploadFile;
 
             // read input file in filestream
-            FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
+            FileStream fs = null;
 
             // Request put stream
-            Stream strm = ftpWebRequest.GetRequestStream();
+            Stream strm = null;
 
             try
             {
+                fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
+                strm = ftpWebRequest.GetRequestStream();
+
                 byte[] buffer = new byte[1024];
                 // 파일크기를 전달한다. (단위 : Kb)
                 long tsize = fs.Length / 1024;
@@ -295,6 +298,12 @@ namespace TorreVex.BaseClasses
             {
                 // Errors are passed to GMod.ExceptionCommon only when bShowErrMsg is true; the
                 // finish event is raised either way.
+                if (fs != null) fs.Close();
+                if (strm != null)
+                {
+                    try { strm.Close(); }
+                    catch { }
+                }
                 if (bShowErrMsg) GMod.ExceptionCommon(ex, true, "");
                 if (ftpDNFinishEvt != null)
                     ftpDNFinishEvt(false);
@@ -521,13 +530,10 @@ namespace TorreVex.BaseClasses
             FileStream outputStream = null;
             Stream responseStream = null;
             FtpWebResponse response = null;
+            string partFile = localFullPathFile + ".part";
             try
             {
                 checkDir(localFullPathFile);
-
-                // FileMode.Create truncates an existing local file before the request is sent, so
-                // a failed download leaves an empty or partial file behind.
-                outputStream = new FileStream(localFullPathFile, FileMode.Create);
 
                 // 파일 받기 구성
                 FtpWebRequest request = (FtpWebRequest)WebRequest.Create(new System.Uri("ftp://" + ftpServerIP + ":" + ftpPort + "/" + serverFullPathFile));
@@ -537,6 +543,10 @@ namespace TorreVex.BaseClasses
                 request.Credentials = new NetworkCredential(ftpUserID, ftpPassword);
                 response = (FtpWebResponse)request.GetResponse();
                 responseStream = response.GetResponseStream();
+
+                // The file is received into partFile and replaces an existing local file only
+                // once it is complete, so a failed download leaves that file as it was.
+                outputStream = new FileStream(partFile, FileMode.Create);
 
                 // 파일 파라미터
                 long tsize = response.ContentLength / 1024; // 파일크기
@@ -571,6 +581,8 @@ namespace TorreVex.BaseClasses
                 responseStream.Close();
                 outputStream.Close();
                 response.Close();
+                File.Copy(partFile, localFullPathFile, true);
+                File.Delete(partFile);
 
                 if (ftpDNFinishEvt != null)
                     ftpDNFinishEvt(true);
@@ -580,7 +592,7 @@ namespace TorreVex.BaseClasses
             catch
             {
                 if (responseStream != null) responseStream.Close();
-                if (outputStream != null) outputStream.Close();
+                if (outputStream != null) { outputStream.Close(); File.Delete(partFile); }
                 if (response != null) response.Close();
                 if (ftpDNFinishEvt != null)
                     ftpDNFinishEvt(false);

@@ -59,6 +59,15 @@ namespace TorreVex.Tests.BaseClasses
             Assert.Equal(new byte[] { 1 }, File.ReadAllBytes(copy));
         }
 
+        [Fact]
+        public void AFailedDownloadLeavesTheLocalFileAsItWas()
+        {
+            string image = LocalFile("prod3.png", new byte[] { 7, 7 });
+
+            Assert.False((bool)Call("Download", image, m_dir + "/missing.png"));
+            Assert.Equal(new byte[] { 7, 7 }, File.ReadAllBytes(image));
+        }
+
         private string LocalFile(string _name, byte[] _bytes)
         {
             string path = Path.Combine(m_local, _name);
