@@ -46,9 +46,9 @@ namespace TorreVex.BaseClasses
 
             dt = GetSaleHoldData(holdNo);
 
-            // The check here is for null only. An empty table gets past it, and dt.Rows[0] further
-            // down then throws.
-            if (dt == null)
+            // The check here covers both a missing table and an empty one, so dt.Rows[0] further
+            // down always has a row to read.
+            if (dt == null || dt.Rows.Count == 0)
             {
                 MessageBox.Show(Properties.Resources.Str09069, Properties.Resources.Str01055);
                 return;
@@ -610,9 +610,9 @@ namespace TorreVex.BaseClasses
                                         {
                                             str5 = KorPad(list[1], (int)dr4["prod_length"], false);
                                             // The padded overflow piece is shortened to make room
-                                            // for "(pnorm)". The substring throws if pnorm plus 2
-                                            // is longer than the padded text.
-                                            str5 = str5.Substring(0, str5.Length - (dr5["pnorm"].ToString().Length + 2));
+                                            // for "(pnorm)". If pnorm plus 2 is longer than the
+                                            // padded text, only "(pnorm)" is left.
+                                            str5 = str5.Substring(0, Math.Max(0, str5.Length - (dr5["pnorm"].ToString().Length + 2)));
                                             str5 = str5 + "(" + dr5["pnorm"].ToString() + ")";
                                         }
                                         else
