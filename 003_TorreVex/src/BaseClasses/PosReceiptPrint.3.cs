@@ -34,7 +34,7 @@ namespace TorreVex.BaseClasses
             sql += " SELECT a.dealdate, a.dealnum, a.tot_amt, a.real_amt, a.midx, a.ccode, a.ocode, a.sup_notax, a.sup_tax, a.vat, ";
             sql += " SUM(a.amount1) AS cash_amount, SUM(a.amount2) AS card_amount, SUM(a.dc) as dc, ";
             // sale_dc is negated so it shows as a deduction. sale_dc2 keeps the stored sign.
-            sql += " (a.sale_dc * -1) AS sale_dc, SUM(a.s_point) as s_point, a.sale_dc AS sale_dc2,";
+            sql += " (a.sale_dc * -1) AS sale_dc, " + (ptype == 1 ? "SUM(a.s_point)" : "IFNULL(a.savepoint,0)") + " as s_point, a.sale_dc AS sale_dc2,";
             sql += " SUM(a.u_point) AS u_point, SUM(a.changemoney) AS changemoney,";
 
             // Only the exact string "False" leaves used points out of receive_money; any other

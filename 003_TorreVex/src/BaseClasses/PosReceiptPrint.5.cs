@@ -98,7 +98,7 @@ namespace TorreVex.BaseClasses
             sql = sql + " FROM ((";
             sql = sql + " SELECT a.dealdate, a.dealnum, a.tot_amt, a.real_amt, a.midx, a.ccode, a.ocode, a.sup_notax, a.sup_tax, a.vat, ";
             sql = sql + " SUM(a.amount1) AS cash_amount, SUM(a.amount2) AS card_amount, SUM(a.dc) as dc, ";
-            sql = sql + " (a.sale_dc * -1) AS sale_dc, SUM(a.s_point) as s_point, a.sale_dc AS sale_dc2,";
+            sql = sql + " (a.sale_dc * -1) AS sale_dc, " + (mPtIndex == 1 ? "SUM(a.s_point)" : "IFNULL(a.savepoint,0)") + " as s_point, a.sale_dc AS sale_dc2,";
             sql = sql + " SUM(a.u_point) AS u_point, SUM(a.changemoney) AS changemoney,";
             // With the option off, points used are not counted as money received. receive_total
             // always includes them.
