@@ -680,7 +680,7 @@ namespace TorreVex.BaseClasses
                                                     // The padded rest of the name is shortened so that
                                                     // "(spec)" fits within the column width; the spec
                                                     // length plus 2 counts the brackets.
-                                                    sValue = sValue.Substring(0, sValue.Length - (drRow["pnorm"].ToString().Length + 2));
+                                                    sValue = sValue.Substring(0, Math.Max(0, sValue.Length - (drRow["pnorm"].ToString().Length + 2)));
                                                     sValue = sValue + "(" + drRow["pnorm"].ToString() + ")";
                                                 }
                                                 else
@@ -1288,8 +1288,9 @@ namespace TorreVex.BaseClasses
                                                 {
                                                     string sSpace = KorPad( sValue, m_iTotalLength, false );
                                                     // On the serial printer a line that is too long
-                                                    // prints only the part after the first line-width
-                                                    // part, found by Replace.
+                                                    // prints the first line-width part, then the part
+                                                    // after it, found by Replace.
+                                                    ModSerialPrint.PrintDrawText( sSpace, false, false, true );
                                                     ModSerialPrint.PrintDrawText( sValue.Replace( sSpace, "" ), false, false, true );
                                                 }
                                             }
