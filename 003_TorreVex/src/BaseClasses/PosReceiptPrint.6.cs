@@ -213,11 +213,11 @@ namespace TorreVex.BaseClasses
                         double dSup1   = 0;
                         double dTax    = 0;
                         
-                        // With tax type "0" the whole amount is put in sup_tax and vat comes out
-                        // 0, e.g. 11000 gives sup_tax 11000 and vat 0.
+                        // With tax type "0" the amount is split into sup_tax and vat at a 10% rate,
+                        // e.g. 11000 gives sup_tax 10000 and vat 1000.
                         if (GMod.GetUserConfig("PosSetUpWindow", 1).GetValue("pos_misu_taxtype", "1").Equals("0"))
                         {
-                            dSup1             = dmis;
+                            dSup1             = Math.Round(dmis / 1.1, MidpointRounding.AwayFromZero);
                             dTax              = dmis - dSup1;
                             dr["sup_tax"] = dSup1;
                             dr["vat"]     = dTax;
