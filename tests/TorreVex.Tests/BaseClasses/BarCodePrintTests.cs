@@ -14,6 +14,29 @@ namespace TorreVex.Tests.BaseClasses
         [Fact]
         public void PrintsTenLinesOfLabelsToAPageWithTheChosenTexts()
         {
+            DataTable dt = Labels();
+
+            var report = new BarCodePrint_40(dt, "1;0;0;0;0;0;0;0");
+            report.CreateDocument();
+
+            Assert.Equal(2, report.Pages.Count);
+            string[] last = report.Pages[1].Controls.Select(c => c.Text).OrderBy(t => t).ToArray();
+            Assert.Equal(new[] { "B11-1", "B11-2", "B11-3", "B11-4", "책11-1", "책11-2", "책11-3", "책11-4" }, last);
+        }
+
+        [Fact]
+        public void WithNoTextSettingTenLinesStillFitOnAPage()
+        {
+            var report = new BarCodePrint_40(Labels(), "");
+            report.CreateDocument();
+
+            Assert.Equal(2, report.Pages.Count);
+            Assert.Contains("B11-1", report.Pages[1].Controls.Select(c => c.Text));
+            Assert.DoesNotContain("B10-1", report.Pages[1].Controls.Select(c => c.Text));
+        }
+
+        private static DataTable Labels()
+        {
             DataTable dt = new DataTable();
             dt.Columns.Add("no", typeof(int));
             for (int n = 1; n <= 4; n++)
@@ -31,13 +54,7 @@ namespace TorreVex.Tests.BaseClasses
                 }
                 dt.Rows.Add(row);
             }
-
-            var report = new BarCodePrint_40(dt, "1;0;0;0;0;0;0;0");
-            report.CreateDocument();
-
-            Assert.Equal(2, report.Pages.Count);
-            string[] last = report.Pages[1].Controls.Select(c => c.Text).OrderBy(t => t).ToArray();
-            Assert.Equal(new[] { "B11-1", "B11-2", "B11-3", "B11-4", "책11-1", "책11-2", "책11-3", "책11-4" }, last);
+            return dt;
         }
     }
 }

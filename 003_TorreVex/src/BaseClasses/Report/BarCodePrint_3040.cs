@@ -43,8 +43,8 @@ namespace TorreVex.BaseClasses.Report
         //ViewText 설정 및 줄맞춤
         private void setViewText()
         {
-            // An empty string leaves all four text rows unbound and keeps the designed Detail
-            // height. A null string is not caught here and fails on Split.
+            // An empty string leaves all four text rows unbound, with the Detail band at 270.
+            // A null string is not caught here and fails on Split.
             if (m_sViewTextSettings != string.Empty)
             {
                 string[] vsettings = m_sViewTextSettings.Split(';');
@@ -85,6 +85,10 @@ namespace TorreVex.BaseClasses.Report
                     // the 130 top margin that gives 2830, within the 2970 page height.
                     Detail.HeightF = m_detailSize;
                 }
+            }
+            else
+            {
+                Detail.HeightF = m_detailSize;
             }
         }
 

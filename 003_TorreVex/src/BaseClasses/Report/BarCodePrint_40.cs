@@ -64,7 +64,7 @@ namespace TorreVex.BaseClasses.Report
         private void setViewText()
         {
             // A non-null string needs at least eight integer entries, or Split or int.Parse
-            // throws. An empty string binds no text, keeps every row and leaves the band at 352.
+            // throws. An empty string binds no text and keeps every row, with the band at 270.
             if (m_sViewTextSettings != string.Empty)
             {
                 string[] arr = m_sViewTextSettings.Split(new char[] { ';' });
@@ -102,6 +102,10 @@ namespace TorreVex.BaseClasses.Report
 
                     Detail.HeightF = m_detailSize;
                 }
+            }
+            else
+            {
+                Detail.HeightF = m_detailSize;
             }
         }
 
