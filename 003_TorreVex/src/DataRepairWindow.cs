@@ -693,10 +693,9 @@ namespace TorreVex
         query = "SELECT a.pscode, a.rentdate, b.rentnum, c.rentyn";
         query += " FROM (SELECT pscode, MAX(rentdate) AS rentdate FROM rent GROUP BY pscode) AS a"; //pscode 최종대여일 구하기
         query += " INNER JOIN (SELECT pscode, COUNT(*) AS rentnum FROM rent GROUP BY pscode) AS b ON a.pscode = b.pscode"; //누적횟수
-        // All three subqueries are inner-joined, so an item appears here only if it has at least
-        // one rent row with rentyn = 0. Items without such a row get no status, count or date
-        // update below.
-        query += " INNER JOIN (SELECT pscode, COUNT(*) AS rentyn FROM rent WHERE rentyn = 0 GROUP BY pscode) AS c ON a.pscode = c.pscode"; //대여중개수
+        // All three subqueries are inner-joined over the same rent rows, so every item with at
+        // least one rent row appears here; rentyn is 0 when none of its rows has rentyn = 0.
+        query += " INNER JOIN (SELECT pscode, SUM(CASE WHEN rentyn = 0 THEN 1 ELSE 0 END) AS rentyn FROM rent GROUP BY pscode) AS c ON a.pscode = c.pscode"; //대여중개수
         if (pscode > 0) { query += " WHERE a.pscode = " + pscode.ToString(); }
         DataTable product_comp = GVar.Db.GetDataTable(query, true, false);
         #endregion
@@ -764,7 +763,8 @@ namespace TorreVex
                 }
                 else
                 {
-                  AddLog(product["name"].ToString() + "(" + product["seriesno"].ToString() + ")최종대여일자: " + product["lastrentdate"].ToString().Substring(0, 10) + " -> 최종대여일자: " + comp_row["rentdate"].ToString().Substring(0, 10));
+                  string oldLastRent = product["lastrentdate"].ToString();
+                  AddLog(product["name"].ToString() + "(" + product["seriesno"].ToString() + ")최종대여일자: " + (oldLastRent.Length >= 10 ? oldLastRent.Substring(0, 10) : oldLastRent) + " -> 최종대여일자: " + comp_row["rentdate"].ToString().Substring(0, 10));
                 }
               }
             }
