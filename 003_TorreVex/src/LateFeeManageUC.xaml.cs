@@ -180,7 +180,9 @@ namespace TorreVex
             // SetInfo must run first, because InsertRecv writes the row it leaves in m_dtRow. The
             // receipt is printed only after that insert.
             SetInfo();
-            InsertRecv(m_dtRow);
+            if (!InsertRecv(m_dtRow)) {
+                return;
+            }
             if (cmbPrnReceipt.SelectedIndex > 0) {
                 Publish();
             }
