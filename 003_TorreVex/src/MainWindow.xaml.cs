@@ -104,7 +104,14 @@ namespace TorreVex
             }
             catch (Exception ex)
             {
+                waitDlg.Close();
                 GMod.ExceptionCommon(ex, true);
+                return;
+            }
+
+            if (m_dtTable == null)
+            {
+                waitDlg.Close();
                 return;
             }
 
@@ -208,7 +215,14 @@ namespace TorreVex
             }
             catch (Exception ex)
             {
+                waitDlg.Close();
                 GMod.ExceptionCommon(ex, true);
+                return;
+            }
+
+            if (m_dtTable == null)
+            {
+                waitDlg.Close();
                 return;
             }
 
@@ -326,7 +340,14 @@ namespace TorreVex
             }
             catch (Exception ex)
             {
+                waitDlg.Close();
                 GMod.ExceptionCommon(ex, true);
+                return;
+            }
+
+            if (m_dtTable == null)
+            {
+                waitDlg.Close();
                 return;
             }
 
@@ -451,7 +472,14 @@ namespace TorreVex
             }
             catch (Exception ex)
             {
+                waitDlg.Close();
                 GMod.ExceptionCommon(ex, true);
+                return;
+            }
+
+            if (m_dtTable == null)
+            {
+                waitDlg.Close();
                 return;
             }
 
