@@ -161,7 +161,8 @@ namespace TorreVex
         private void Window_Closing(object sender, CancelEventArgs e)
         {
             // Stopping the timer keeps ticks from touching the window after it closes.
-            m_tmr.Stop();
+            if (m_tmr != null)
+                m_tmr.Stop();
 
             if (WindowState == System.Windows.WindowState.Maximized)
                 m_cfgForm.SetValue("WindowState", "Maximized");
@@ -241,6 +242,8 @@ namespace TorreVex
             // A file deleted since the last scan is skipped, but the index still advances.
             if (File.Exists(adverList[m_ImageType]))
             {
+                try
+                {
                 BitmapImage bitimg = new BitmapImage();
                 bitimg.BeginInit();
                 bitimg.UriSource = new Uri(adverList[m_ImageType], UriKind.Absolute);
@@ -250,6 +253,11 @@ namespace TorreVex
                 bitimg.EndInit();
                 
                 img_Advert.Source = bitimg;
+                }
+                catch (Exception)
+                {
+                    // A file that cannot be decoded is skipped like a missing one.
+                }
             }
 
             // After the last file the index wraps and the folder is rescanned, so added or removed
