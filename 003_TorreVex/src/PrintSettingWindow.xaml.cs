@@ -209,7 +209,10 @@ namespace TorreVex
             { 
                 LocalPrintServer printServer = new LocalPrintServer();
                 PrintQueue printQueue = printServer.DefaultPrintQueue;
-                sDefPrinter = printQueue.FullName;
+                if (printQueue != null)
+                {
+                    sDefPrinter = printQueue.FullName;
+                }
             }
             
             // With no saved printer, the default queue is selected. A name that matches no

@@ -595,7 +595,10 @@ namespace TorreVex.BaseClasses
             if (GMod.DrivePrintYn() == true)
             {
                 LocalPrintServer printServer = new System.Printing.LocalPrintServer();
-                stemp = printServer.DefaultPrintQueue.FullName;
+                if (printServer.DefaultPrintQueue != null)
+                {
+                    stemp = printServer.DefaultPrintQueue.FullName;
+                }
             }
 
             // The default print queue is used only when no receipt printer is configured. If
