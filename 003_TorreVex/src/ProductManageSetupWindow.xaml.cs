@@ -104,6 +104,9 @@ namespace TorreVex
 
         private bool IsChanged()
         {
+            if (this.searchLimitBox.Tag == null)
+                return false;
+
             if ((bool)this.chkDetailView.Tag != this.chkDetailView.IsChecked)
                 return true;
 
