@@ -72,15 +72,14 @@ namespace TorreVex {
                 dataGrid1.Columns.GetColumnByFieldName("rentoname").ShowInColumnChooser = true;
                 dataGrid1.Columns.GetColumnByFieldName("joinoname").ShowInColumnChooser = true;
 
-                // The saved layout is applied after the fixed ShowInColumnChooser settings above
-                // it. Because it can set Visible on any column, a column hidden just above, such
-                // as bcode, can be shown again if its saved "_1" value is True.
+                // The saved layout is applied after the fixed settings above, so bcode is
+                // skipped to keep it hidden whatever was saved.
                 for (int i = 0; i < dataGrid1.Columns.Count; i++) {
                     // RowNumber is left out of the restore, so its visibility and position never
                     // come from the saved layout.
-                    if (dataGrid1.Columns[i].FieldName != "RowNumber") {
+                    if (dataGrid1.Columns[i].FieldName != "RowNumber" && dataGrid1.Columns[i].FieldName != "bcode") {
                         // A column with no saved value defaults to visible. On the first switch to
-                        // this grouping, every column except RowNumber is shown.
+                        // this grouping, every column except RowNumber and bcode is shown.
                         dataGrid1.Columns[i].Visible = bool.Parse(m_cfgForm.GetValue(dataGrid1.Columns[i].Name + "_1", true.ToString()));
                         if (dataGrid1.Columns[i].Visible) {
                             // Only columns that are visible are given a position. A saved "-1"
@@ -102,7 +101,8 @@ namespace TorreVex {
                 dataGrid1.Columns.GetColumnByFieldName("joinoname").ShowInColumnChooser = false;
 
                 for (int i = 0; i < dataGrid1.Columns.Count; i++) {
-                    if (dataGrid1.Columns[i].FieldName != "RowNumber") {
+                    if (dataGrid1.Columns[i].FieldName != "RowNumber" && dataGrid1.Columns[i].FieldName != "ccode1" && dataGrid1.Columns[i].FieldName != "telno"
+                        && dataGrid1.Columns[i].FieldName != "rentoname" && dataGrid1.Columns[i].FieldName != "joinoname") {
                         // This works the same way as the customer grouping but uses the "_2" keys,
                         // so the two groupings keep separate layouts.
                         dataGrid1.Columns[i].Visible = bool.Parse(m_cfgForm.GetValue(dataGrid1.Columns[i].Name + "_2", true.ToString()));

@@ -72,14 +72,14 @@ namespace TorreVex {
                 dataGrid2.Columns.GetColumnByFieldName("rentoname").ShowInColumnChooser = true;
                 dataGrid2.Columns.GetColumnByFieldName("joinoname").ShowInColumnChooser = true;
 
-                // The restore runs after the fixed settings above, so a saved "True" for bcode
-                // would make it visible again even though it was just hidden.
+                // The restore runs after the fixed settings above, so bcode is skipped to keep
+                // it hidden whatever was saved.
                 for (int i = 0; i < dataGrid2.Columns.Count; i++) {
                     // RowNumber is skipped so it keeps its own visibility and position whatever
                     // was saved.
-                    if (dataGrid2.Columns[i].FieldName == "RowNumber") { continue; }
+                    if (dataGrid2.Columns[i].FieldName == "RowNumber" || dataGrid2.Columns[i].FieldName == "bcode") { continue; }
                     // With no saved value a column defaults to visible, so the first switch to
-                    // this grouping shows every column except RowNumber.
+                    // this grouping shows every column except RowNumber and bcode.
                     dataGrid2.Columns[i].Visible = bool.Parse(m_cfgForm.GetValue(dataGrid2.Columns[i].Name + "_1", true.ToString()));
 
                     // The index is applied only to visible columns; a visible column with no saved
@@ -107,6 +107,9 @@ namespace TorreVex {
 
                 for (int i = 0; i < dataGrid2.Columns.Count; i++) {
                     if (dataGrid2.Columns[i].FieldName == "RowNumber") { continue; }
+                    // The customer columns hidden above are skipped so they stay hidden.
+                    if (dataGrid2.Columns[i].FieldName == "ccode1" || dataGrid2.Columns[i].FieldName == "telno" ||
+                        dataGrid2.Columns[i].FieldName == "rentoname" || dataGrid2.Columns[i].FieldName == "joinoname") { continue; }
                     // Same restore as the customer grouping, reading the "_2" keys saved when
                     // leaving the product grouping.
                     dataGrid2.Columns[i].Visible = bool.Parse(m_cfgForm.GetValue(dataGrid2.Columns[i].Name + "_2", true.ToString()));
