@@ -97,7 +97,7 @@ namespace TorreVex
                 {
                     // The row-number column is left as it is and never takes a saved visibility or
                     // index.
-                    if (dataGrid7.Columns[i].FieldName != "RowNumber")
+                    if (dataGrid7.Columns[i].FieldName != "RowNumber" && dataGrid7.Columns[i].FieldName != "bcode")
                     {
                         // A column with no saved entry defaults to visible. Boolean.Parse throws
                         // if a stored value is anything other than "True" or "False".
@@ -138,7 +138,7 @@ namespace TorreVex
                 {
                     // Mirrors the customer branch with the "_2" keys. The product code column is
                     // offered in the chooser here, and the customer-only columns are hidden.
-                    if (dataGrid7.Columns[i].FieldName != "RowNumber")
+                    if (dataGrid7.Columns[i].FieldName != "RowNumber" && dataGrid7.Columns[i].FieldName != "ccode1" && dataGrid7.Columns[i].FieldName != "telno" && dataGrid7.Columns[i].FieldName != "rentoname" && dataGrid7.Columns[i].FieldName != "joinoname")
                     {
                         dataGrid7.Columns[i].Visible = Boolean.Parse(m_cfgForm.GetValue(dataGrid7.Columns[i].Name + "_2", true.ToString()));
 
