@@ -89,7 +89,7 @@ namespace TorreVex
             }
 
             // DataTable 준비
-            m_dbObject.LoadDataTable(out m_dtTable, "-1");
+            m_dbObject.LoadDataTable(out m_dtTable, m_saveMode == SaveMode.EDIT ? this.Code : "-1");
             if (m_saveMode == SaveMode.ADDNEW)
             {
                 this.Title += TorreVex.Properties.Resources.Str04012;
