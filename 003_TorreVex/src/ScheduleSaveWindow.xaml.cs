@@ -252,9 +252,10 @@ namespace TorreVex
 				return;
 			}
 
-            // int.Parse throws on empty or non-numeric text. Zero is accepted and only negative
-            // periods are rejected.
-            if (int.Parse(txtPeriod.Text.ToString()) < 0)
+            // Empty or non-numeric text is rejected. Zero is accepted and negative periods are
+            // rejected.
+            int period;
+            if (int.TryParse(txtPeriod.Text.ToString(), out period) == false || period < 0)
             {
                 MsgBox.ShowExclamation("(-) 개월주기값은 입력이 불가합니다.", Properties.Resources.Str04755);
                 return;
