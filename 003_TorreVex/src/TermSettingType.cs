@@ -26,7 +26,7 @@ namespace TorreVex
         /// <summary>
         /// 한달
         /// </summary>
-        [StringValue("한달", "1M")]
+        [StringValue("한달", "-1M")]
         ONE_MONTH = 3,
 
         /// <summary>
