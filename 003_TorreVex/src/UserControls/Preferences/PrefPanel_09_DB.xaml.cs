@@ -106,6 +106,10 @@ namespace TorreVex.UserControls.Preferences
             {
                 return true;
             }
+            if (this.radioButton_FTP1.IsChecked != (int.Parse(this.m_configDB.GetValue("사용자FTP_인코딩", "1")) != 0))
+            {
+                return true;
+            }
             
             // The FTP fields are compared even when the default server is chosen, so editing them
             // still counts as a change.
