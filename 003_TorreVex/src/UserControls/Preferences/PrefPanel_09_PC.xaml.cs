@@ -35,6 +35,8 @@ namespace TorreVex.UserControls.Preferences {
             // Tag holds a boxed int here, so it goes through ToString and int.Parse rather than a
             // direct cast.
             if(int.Parse(this.cmbSameProdMsgLimit.Tag.ToString()) != this.cmbSameProdMsgLimit.SelectedIndex) return true;
+            if ((bool)this.chkYearNoMsg.Tag != this.chkYearNoMsg.IsChecked) return true;
+            if(int.Parse(this.cmbYearType.Tag.ToString()) != this.cmbYearType.SelectedIndex) return true;
             if ((bool)this.chkHideNoProductCate.Tag != this.chkHideNoProductCate.IsChecked) return true;
 
             return false;
@@ -101,8 +103,8 @@ namespace TorreVex.UserControls.Preferences {
             PrefPanelHelper.DisplayDefaultIndicator(this.cmbSameProdMsgLimit, 0);
 
 
-            // The age-limit message box and its combo are saved and loaded here, but IsChanged
-            // never compares them.
+            // The age-limit message box and its combo are saved and loaded here, and IsChanged
+            // compares them like the others.
             this.chkYearNoMsg.IsChecked = this.m_configFile.GetValue("나이제한메시지생략", "False") == "True";
             this.chkYearNoMsg.Tag = this.chkYearNoMsg.IsChecked;
             PrefPanelHelper.DisplayDefaultIndicator(this.chkYearNoMsg, false);
