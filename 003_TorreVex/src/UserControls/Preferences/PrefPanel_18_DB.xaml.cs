@@ -237,32 +237,38 @@ namespace TorreVex.UserControls.Preferences
             //규격맞춤
             string sql = "";
 
-            // This total counts mismatched lines in four detail tables, not buy_ord_d, and it
-            // includes lines with pcode 1.
+            // This total counts mismatched lines in all five detail tables, leaving out lines
+            // with pcode 1.
             sql = "SELECT SUM(z.count) as count FROM (";
             //판매
             sql += " SELECT COUNT(*) AS count FROM sale_d AS sd";
             sql += " INNER JOIN product_m AS p ON sd.pcode = p.code";
             sql += " WHERE";
-            sql += " sd.pnorm <> p.norm";
+            sql += " sd.pnorm <> p.norm AND sd.pcode <> 1";
             sql += " UNION ALL ";
             //매입
             sql += " SELECT COUNT(*) AS count FROM buy_d AS sd";
             sql += " INNER JOIN product_m AS p ON sd.pcode = p.code";
             sql += " WHERE";
-            sql += " sd.pnorm <> p.norm";
+            sql += " sd.pnorm <> p.norm AND sd.pcode <> 1";
             sql += " UNION ALL";
             //견적
             sql += " SELECT COUNT(*) AS count FROM estimate_d AS sd";
             sql += " INNER JOIN product_m AS p ON sd.pcode = p.code";
             sql += " WHERE";
-            sql += " sd.pnorm <> p.norm";
+            sql += " sd.pnorm <> p.norm AND sd.pcode <> 1";
             sql += " UNION ALL";
             //수주
             sql += " SELECT COUNT(*) AS count FROM sale_ord_d AS sd";
             sql += " INNER JOIN product_m AS p ON sd.pcode = p.code";
             sql += " WHERE";
-            sql += " sd.pnorm <> p.norm";
+            sql += " sd.pnorm <> p.norm AND sd.pcode <> 1";
+            sql += " UNION ALL";
+            //발주
+            sql += " SELECT COUNT(*) AS count FROM buy_ord_d AS sd";
+            sql += " INNER JOIN product_m AS p ON sd.pcode = p.code";
+            sql += " WHERE";
+            sql += " sd.pnorm <> p.norm AND sd.pcode <> 1";
 
             sql += " ) AS z";
             DataRow _row = GVar.Db.GetDataRow(sql);
