@@ -65,7 +65,7 @@ extern public static int REQ_STOP();
 extern public static int RESTART();
 
 //extern int __stdcall READER_RESET(char* time);
-		[System.Runtime.InteropServices.DllImport("NVCAT.dll",EntryPoint = "READER_RESET", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[System.Runtime.InteropServices.DllImport("NVCAT.dll",EntryPoint = "READER_RESET", CharSet = System.Runtime.InteropServices.CharSet.Ansi)]
 extern public static int READER_RESET(string time);
 
 //extern int __stdcall GET_APPR(unsigned char * RecvBuf);
