@@ -191,6 +191,7 @@ namespace TorreVex
             // checks are switched off for the whole run and switched back on in finally. Inserts
             // of default rows also skip reference checks while this is off.
             GVar.Db.ExecuteNonQuery("SET FOREIGN_KEY_CHECKS = 0");
+            bool bDone = false;
 
             try
             {
@@ -358,6 +359,7 @@ namespace TorreVex
                                 SetEnableControls(true);
                                 this.Cursor = Cursors.Arrow;
                                 UpdateProgressUtil.SetValue(m_totalProgressBar, 0);
+                                return;
                             }   // if
                         }   // foreach
                     }   // if
@@ -368,6 +370,8 @@ namespace TorreVex
                     GVar.Db.ExecuteNonQuery("INSERT INTO `office` (`code`, `comp_name`, `data_created`) VALUES (1, '우리회사 본사', NOW())");
                     UpdateProgressUtil.SetValue(m_totalProgressBar, (int)m_totalProgressBar.Value + 1);
                 }   // if (chkDelOffices.IsChecked)
+
+                bDone = true;
 
                 #endregion
             }
@@ -384,8 +388,11 @@ namespace TorreVex
                 SetEnableControls(true);
                 this.Cursor = Cursors.Arrow;
                 // Setting DialogResult also closes the dialog once the run ends.
-                this.DialogResult = true;
-                MsgBox.ShowInformation(this, Properties.Resources.Str04845, GMod.GetApplicationProductName());
+                if (bDone)
+                {
+                    this.DialogResult = true;
+                    MsgBox.ShowInformation(this, Properties.Resources.Str04845, GMod.GetApplicationProductName());
+                }
                 UpdateProgressUtil.SetValue(m_totalProgressBar, 0);
             }
         }   // btnDelete_Click()
