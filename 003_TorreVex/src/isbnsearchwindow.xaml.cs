@@ -216,7 +216,14 @@ namespace TorreVex
             {
                 // The service takes dates as yyyyMMdd, so both picker values are parsed and
                 // reformatted. The range is only sent while the checkbox is ticked.
-                url += string.Format("&start_publish_date={0}&end_publish_date={1}", Convert.ToDateTime(dtpPublishDate1.DateText).ToString("yyyyMMdd"), Convert.ToDateTime(dtpPublishDate2.DateText).ToString("yyyyMMdd"));
+                DateTime dtStart, dtEnd;
+                if (!DateTime.TryParse(dtpPublishDate1.DateText, out dtStart) || !DateTime.TryParse(dtpPublishDate2.DateText, out dtEnd))
+                {
+                    pd.Close();
+                    MsgBox.ShowInformation("발행일을 올바르게 입력해주시기 바랍니다.", "");
+                    return;
+                }
+                url += string.Format("&start_publish_date={0}&end_publish_date={1}", dtStart.ToString("yyyyMMdd"), dtEnd.ToString("yyyyMMdd"));
             }
             #endregion
             pd.Increase();
@@ -231,6 +238,10 @@ namespace TorreVex
                 // The response body is read as UTF-8 so Korean titles and names decode correctly.
                 strJson = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding("UTF-8")).ReadToEnd();
                 jListingData = JObject.Parse(strJson);
+            }
+            catch (Exception)
+            {
+                jListingData = null;
             }
             finally
             {
@@ -305,6 +316,10 @@ namespace TorreVex
                         response1 = request1.GetResponse();
                         strJson = new StreamReader(response1.GetResponseStream(), Encoding.GetEncoding("UTF-8")).ReadToEnd();
                         jListingData = JObject.Parse(strJson);
+                    }
+                    catch (Exception)
+                    {
+                        break;
                     }
                     finally
                     {
