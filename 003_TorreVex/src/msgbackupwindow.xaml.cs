@@ -47,9 +47,10 @@ namespace TorreVex
                     this.Hide();
                     dbWin.ShowDialog();
                     // If the backup is not confirmed, this prompt opens again. It returns without
-                    // Close, so the selection stays HARDBACKUP.
+                    // Close, and the selection goes back to CANCEL.
                     if (dbWin.DialogResult != true)
                     {
+                        m_SelectedButton = RetunBackupType.CANCEL;
                         this.ShowDialog();
                     }
                     return;
