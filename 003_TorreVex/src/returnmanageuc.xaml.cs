@@ -161,7 +161,7 @@ namespace TorreVex
                 {
                     DataRow[] drr = m_dtTable.Select("pscode = " + fbProductStatus.SubCode);
                     if (drr.Length > 0)
-                        dataGrid1.SelectItem(m_dtTable.Rows.IndexOf(drr[0]));
+                        dataGrid1.SelectItem(dataGrid1.GetRowHandleByListIndex(m_dtTable.Rows.IndexOf(drr[0])));
 
                     if (bool.Parse(GVar.ConfigPC.GetValue("반납시메시지생략", "False")) 
                         || MsgBox.ShowYesNo("반납처리 하시겠습니까?", String.Empty, true) == MessageBoxResult.Yes)
@@ -388,9 +388,10 @@ namespace TorreVex
             switch (e.Action)
             {
                 case CollectionChangeAction.Add:
-                    if (fbCustomer.ccode == -1)
+                    DataRowView drvSel = dataGrid1.GetRow(e.ControllerRow) as DataRowView;
+                    if (fbCustomer.ccode == -1 && drvSel != null)
                     {
-                        fbCustomer.SetTextCode(m_dtTable.Rows[e.ControllerRow]["ccode"], m_dtTable.Rows[e.ControllerRow]["name"]);
+                        fbCustomer.SetTextCode(drvSel["ccode"], drvSel["name"]);
                     }
                     break;
 
@@ -562,26 +563,27 @@ namespace TorreVex
                 query = "UPDATE customers";
                 query += " SET cur_latefee = cur_latefee + " + _drv["lateamount"];
                 query += " , data_updated = NOW()";
-                query += " WHERE code = " + fbCustomer.Code;
+                query += " WHERE code = " + _drv["ccode"];
                 GVar.Db.ExecuteNonQuery(query);
             }
 
             //연체일로 인한 대열 정지
             if (GVar.ConfigDB.GetValue("연체대출정지부여", "0") == "1" && int.Parse(_drv["latedays"].ToString()) > 0)
             {
+                m_dtRowCust = this.m_dbCust.RefreshCustomerInfo(Convert.ToInt32(_drv["ccode"]));
                 if (GVar.ConfigDB.GetValue("연체대출정지종류", "0") == "0")
                 {
                     query = "UPDATE customers";
                     query += " SET rent_stop = 1";
                     query += ", rentstopdate = IF(rentstopdate IS NULL OR rentstopdate < ADDDATE(CURDATE(), INTERVAL " + _drv["latedays"] + " DAY), ADDDATE(CURDATE(), INTERVAL " + _drv["latedays"] + " DAY), rentstopdate)";
                     query += " , data_updated = NOW()";
-                    query += " WHERE code = " + fbCustomer.Code;
+                    query += " WHERE code = " + _drv["ccode"];
                     GVar.Db.ExecuteNonQuery(query);
 
                     if (!(bool)m_dtRowCust["rent_stop"])
                         CustomersTable.WriteUpdatedLogRow("대출중지여부", m_dtRowCust["rent_stop"].ToString(), true.ToString(), m_dtRowCust["code"].ToString(), "자동대출정지부여");
                     
-                    query = "SELECT rentstopdate FROM customers WHERE code = " + fbCustomer.Code;
+                    query = "SELECT rentstopdate FROM customers WHERE code = " + _drv["ccode"];
                     String after_rentstopdate = GVar.Db.ExecuteScalar(query);
                     CustomersTable.WriteUpdatedLogRow("대출중지여부", m_dtRowCust["rentstopdate"].ToString(), after_rentstopdate, m_dtRowCust["code"].ToString(), "자동대출정지부여");
 
@@ -593,13 +595,13 @@ namespace TorreVex
                     query += " SET rent_stop = 1";
                     query += ", rentstopdate = IF(rentstopdate IS NULL, ADDDATE(CURDATE(), INTERVAL " + _drv["latedays"] + " DAY), ADDDATE(rentstopdate, INTERVAL " + _drv["latedays"] + " DAY))";
                     query += " , data_updated = NOW()";
-                    query += " WHERE code = " + fbCustomer.Code;
+                    query += " WHERE code = " + _drv["ccode"];
                     GVar.Db.ExecuteNonQuery(query);
 
                     if (!(bool)m_dtRowCust["rent_stop"])
                         CustomersTable.WriteUpdatedLogRow("대출중지여부", m_dtRowCust["rent_stop"].ToString(), true.ToString(), m_dtRowCust["code"].ToString(), "자동대출정지부여");
                     
-                    query = "SELECT rentstopdate FROM customers WHERE code = " + fbCustomer.Code;
+                    query = "SELECT rentstopdate FROM customers WHERE code = " + _drv["ccode"];
                     String after_rentstopdate = GVar.Db.ExecuteScalar(query);
                     CustomersTable.WriteUpdatedLogRow("대출중지여부", m_dtRowCust["rentstopdate"].ToString(), after_rentstopdate, m_dtRowCust["code"].ToString(), "자동대출정지부여");
                 }
@@ -673,7 +675,7 @@ namespace TorreVex
                 if (drr.Length > 0)
                 {
                     dataGrid1.ClearSorting();
-                    dataGrid1.SelectItem(m_dtTable.Rows.IndexOf(drr[0]));
+                    dataGrid1.SelectItem(dataGrid1.GetRowHandleByListIndex(m_dtTable.Rows.IndexOf(drr[0])));
                 }
 
                 if (bool.Parse(GVar.ConfigPC.GetValue("반납시메시지생략", "False"))
