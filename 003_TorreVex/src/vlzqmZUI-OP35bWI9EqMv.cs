@@ -8,7 +8,7 @@ namespace TorreVex
         [StringValue("출고예정", "delivery", 0)]
         Delivery = 0,
 
-        [StringValue("예약대기", "ordCancel", 1)]
+        [StringValue("주문취소", "ordCancel", 1)]
         OrderCancel = 1,
 
         [StringValue("보류", "keeping", 2)]
