@@ -31,7 +31,7 @@ namespace TorreVex
     }
 
     /// <summary>
-    /// 영수증 양식 항목의 구분(rep_type). 영수증 인쇄(PosReceiptPrint.4/.6)가 숫자로 읽는 값과 같다:
+    /// 영수증 양식 항목의 구분(rep_type). 영수증 인쇄(PosReceiptPrint.Sale/.Misu)가 숫자로 읽는 값과 같다:
     /// 0 항목값, 1 품목 목록, 2 치환(담당자/출력일시/잔액), 3 카드/현금영수증 승인, 4 문구, 5 포인트카드 항목값
     /// </summary>
     public enum RepType
@@ -52,7 +52,7 @@ namespace TorreVex
     }
 
     /// <summary>
-    /// 영수증 양식 항목 코드(rcode): 0은 구분선, 35는 길면 두 줄로 나누어 찍는 항목(PosReceiptPrint.4가 숫자로 읽는 값)
+    /// 영수증 양식 항목 코드(rcode): 0은 구분선, 35는 길면 두 줄로 나누어 찍는 항목(PosReceiptPrint.Sale이 숫자로 읽는 값)
     /// </summary>
     public enum ReceiptType
     {
