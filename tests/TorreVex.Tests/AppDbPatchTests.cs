@@ -32,10 +32,10 @@ namespace TorreVex.Tests
         {
             for (DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
             {
-                string path = Path.Combine(dir.FullName, "003_TorreVex", "sql", "schema.sql");
+                string path = Path.Combine(dir.FullName, "TorreVex", "sql", "schema.sql");
                 if (File.Exists(path)) return File.ReadAllText(path);
             }
-            throw new FileNotFoundException("003_TorreVex/sql/schema.sql");
+            throw new FileNotFoundException("TorreVex/sql/schema.sql");
         }
 
         [Fact]

@@ -4,7 +4,7 @@
 -- office_x_*, the new columns) is not here.
 -- Load:
 --   mysql -u root -e "CREATE DATABASE torrevex CHARACTER SET utf8mb4"
---   mysql -u root torrevex < 003_TorreVex/sql/schema.sql
+--   mysql -u root torrevex < TorreVex/sql/schema.sql
 
 SET NAMES utf8mb4;
 
