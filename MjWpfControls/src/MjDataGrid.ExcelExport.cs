@@ -498,7 +498,7 @@ namespace MjWpfControls
 
                                     // The row handle of the visible row is passed to GetCellValue. A
                                     // null pcode value throws here.
-                                    sPcode = ((object) this.GetCellValue(nRowHandle, "pcode")).ToString();
+                                    sPcode = this.GetCellValue(nRowHandle, "pcode").ToString();
 
                                     if(sPcode == string.Empty) continue;
 
