@@ -1,6 +1,6 @@
 // Stand-in for the Excel interop types (Microsoft.Office.Interop.Excel) that MjDataGrid's export calls.
 // There is no Excel here: starting the application fails as it does on a PC without Excel installed.
-// Members typed dynamic are those whose real types (Font, PageSetup, Shapes) 002 holds itself.
+// Members typed dynamic are those whose real types (Font, PageSetup, Shapes) MjWpfControls holds itself.
 using System.Collections;
 using System.Runtime.InteropServices;
 
