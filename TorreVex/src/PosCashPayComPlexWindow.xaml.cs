@@ -1070,72 +1070,71 @@ namespace TorreVex
                             arrConstKey.Add(Convert.ToInt32(dr["gcode"]));
                         }
                     }
+                }
+            }
 
-                    MjWpfForms.ProgressDialog dlg = new MjWpfForms.ProgressDialog();
-                    dlg.Show(Owner, Properties.Resources.Str05337, (double)(arrMasterKey.Count));
+            MjWpfForms.ProgressDialog dlg = new MjWpfForms.ProgressDialog();
+            dlg.Show(Owner, Properties.Resources.Str05337, (double)(arrMasterKey.Count));
 
-                    for (int ii = 0; ii < arrMasterKey.Count; ii++)
-                    {
-                        string sSQL = string.Empty;
+            for (int ii = 0; ii < arrMasterKey.Count; ii++)
+            {
+                string sSQL = string.Empty;
 
-                        // This sets receipt_yn and receipt_date. The first update that affects no
-                        // row stops the process.
-                        sSQL = string.Format("UPDATE {0} SET receipt_yn = 1, receipt_date = NOW() WHERE midx = {1}", sTableSaleM, arrMasterKey[ii]);
+                // This sets receipt_yn and receipt_date. The first update that affects no
+                // row stops the process.
+                sSQL = string.Format("UPDATE {0} SET receipt_yn = 1, receipt_date = NOW() WHERE midx = {1}", sTableSaleM, arrMasterKey[ii]);
 
-                        if (GVar.Db.ExecuteNonQuery(sSQL) <= 0)
-                        {
-                            MjLib.MsgBox.ShowError(Properties.Resources.Str05338, "");
-                            dlg.Close();
-                            return false;
-                        }
-
-                        dlg.Increase();
-                    }
-
-                    string sWhereCondition = string.Empty;
-                    if (arrMkey.Count > 0)
-                    {
-                        foreach(string str in arrMkey)
-                        {
-                            sWhereCondition += str + ",";
-                        }
-
-                        // This drops the trailing comma. For example, "3,7," becomes "3,7".
-                        sWhereCondition = sWhereCondition.Substring(0, sWhereCondition.Length - 1);
-                    }
-
-                    if (sWhereCondition != string.Empty)
-                    {
-
-                        DataRow[] dataReChk = m_dtTable.Select("(midx = 0 or midx is null) AND mkey in ( " + sWhereCondition + ")");
-
-                        foreach (DataRow dReRow in dataReChk)
-                        {
-
-                            string sSQL = string.Empty;
-
-                            string Dealnum = string.Empty;
-
-                            Dealnum = AssignDealNum_recv(dReRow);
-
-                            sSQL = "UPDATE " + sTableReceive + " SET dealnum_recv = '" + Dealnum + "'";
-                            sSQL += string.Format(" AND ccode = {0}", dReRow["ccode"].ToString());
-                            sSQL += string.Format(" AND ocode = {0}", dReRow["ocode"].ToString());
-                            sSQL += " AND dealnum_recv is null";
-                            sSQL += " AND (dealidx = 0 or dealidx is null)";
-                            sSQL += " AND (dealidx2 = 0 or dealidx2 is null)";
-                            if (GVar.Db.ExecuteNonQuery(sSQL) <= 0)
-                            {
-                                MjLib.MsgBox.ShowError(Properties.Resources.Str05338, "");
-                                dlg.Close();
-                                return false;
-                            }
-                        }
-                    }
-                        dlg.Close();
+                if (GVar.Db.ExecuteNonQuery(sSQL) <= 0)
+                {
+                    MjLib.MsgBox.ShowError(Properties.Resources.Str05338, "");
+                    dlg.Close();
+                    return false;
                 }
 
+                dlg.Increase();
             }
+
+            string sWhereCondition = string.Empty;
+            if (arrMkey.Count > 0)
+            {
+                foreach(string str in arrMkey)
+                {
+                    sWhereCondition += str + ",";
+                }
+
+                // This drops the trailing comma. For example, "3,7," becomes "3,7".
+                sWhereCondition = sWhereCondition.Substring(0, sWhereCondition.Length - 1);
+            }
+
+            if (sWhereCondition != string.Empty)
+            {
+
+                DataRow[] dataReChk = m_dtTable.Select("(midx = 0 or midx is null) AND mkey in ( " + sWhereCondition + ")");
+
+                foreach (DataRow dReRow in dataReChk)
+                {
+
+                    string sSQL = string.Empty;
+
+                    string Dealnum = string.Empty;
+
+                    Dealnum = AssignDealNum_recv(dReRow);
+
+                    sSQL = "UPDATE " + sTableReceive + " SET dealnum_recv = '" + Dealnum + "'";
+                    sSQL += string.Format(" AND ccode = {0}", dReRow["ccode"].ToString());
+                    sSQL += string.Format(" AND ocode = {0}", dReRow["ocode"].ToString());
+                    sSQL += " AND dealnum_recv is null";
+                    sSQL += " AND (dealidx = 0 or dealidx is null)";
+                    sSQL += " AND (dealidx2 = 0 or dealidx2 is null)";
+                    if (GVar.Db.ExecuteNonQuery(sSQL) <= 0)
+                    {
+                        MjLib.MsgBox.ShowError(Properties.Resources.Str05338, "");
+                        dlg.Close();
+                        return false;
+                    }
+                }
+            }
+            dlg.Close();
             return true;
         }
 
