@@ -128,6 +128,7 @@ namespace TorreVex
         {
             if (IsValid() == false) return false;
             m_cfgForm.SetValue("cmbHideData", this.cmbHideData.SelectedIndex.ToString());
+            this.searchLimitBox.Save();
 
             GVar.ConfigDB.SetValue("상품관리_상세내역보기", this.chkDetailView.IsChecked.Value ? "1" : "0");
 

@@ -36,6 +36,15 @@ namespace TorreVex.UserControls
             txtLimit.Text = m_cfg.GetValue(KEY_COUNT, "1000");
         }
 
+        /// <summary>
+        /// 저장 버튼이 있는 창에서: 건수 상자가 아직 포커스를 잃지 않았어도 체크와 건수를 함께 저장한다.
+        /// </summary>
+        public void Save()
+        {
+            m_cfg.SetValue(KEY_USE, chkLimit.IsChecked.ToString());
+            m_cfg.SetValue(KEY_COUNT, GetIntValue().ToString());
+        }
+
         private void chkLimit_Click(object sender, RoutedEventArgs e)
         {
             m_cfg.SetValue(KEY_USE, chkLimit.IsChecked.ToString());
