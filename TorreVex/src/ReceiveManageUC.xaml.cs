@@ -71,6 +71,7 @@ namespace TorreVex
             m_iCcode = m_parms.Ccode;
             m_iRentCode = m_parms.RentCode;
             m_fRentTotal = m_parms.rentTotal;
+            m_dtTable_Rent = m_parms.rentTable;
             m_PaymentType = PaymentType.CASH;
             m_cfgForm = GMod.GetUserConfig(GetType().Name, 1);   
         }
@@ -283,12 +284,14 @@ namespace TorreVex
             }
 
             // SetInfo must run first, because InsertRecv and UpdateRecv save the row it leaves in
-            // m_dtRow. The dialog closes with true even when the insert or update returns false.
+            // m_dtRow. When the insert or update fails, nothing prints and the dialog stays open.
             SetInfo();
+            bool bSaved;
             if (m_saveMode == SaveMode.ADDNEW)
-                InsertRecv(m_dtRow);
+                bSaved = InsertRecv(m_dtRow);
             else
-                UpdateRecv(m_dtRow);
+                bSaved = UpdateRecv(m_dtRow);
+            if (!bSaved) return;
 
             // A receipt prints only when a sheet count of 1 or 2 is chosen. Index 0 means no
             // printing.
