@@ -427,7 +427,7 @@ namespace MjWpfControls
                     cont.Header.FontSize = fHeaderFont;
 
 
-                DataTable _dt_grid = this.SetComboBoxTypeColumnsDisplayText(this);
+                DataTable _dt_grid = this.SetComboBoxTypeColumnsDisplayText(this) ?? new DataTable();
 
 
 
