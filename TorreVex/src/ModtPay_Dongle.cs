@@ -11,10 +11,10 @@ namespace BaseClasses {
         /// 64-bit integers.
         /// </summary>
         [System.Runtime.InteropServices.DllImport("JTPosSeqDmDll.dll", EntryPoint = "FN_JTDMABLITY", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
-        public extern static long FN_JTDMABLITY(string _pReqBuf, long _lReqBufLen, string _pResBuf, long _lMinTimeOut);
+        public extern static long FN_JTDMABLITY(string _pReqBuf, long _lReqBufLen, System.Text.StringBuilder _pResBuf, long _lMinTimeOut);
 
         [System.Runtime.InteropServices.DllImport("JTPosSeqDmDll.dll", EntryPoint = "FN_JTDMAUTHREQ", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
-        public extern static long FN_JTDMAUTHREQ(string _pReqBuf, long _lReqBufLen, string _pResBuf, long _lMinTimeOut);
+        public extern static long FN_JTDMAUTHREQ(string _pReqBuf, long _lReqBufLen, System.Text.StringBuilder _pResBuf, long _lMinTimeOut);
 
 
         /// <summary>
