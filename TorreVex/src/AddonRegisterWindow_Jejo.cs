@@ -656,10 +656,9 @@ namespace TorreVex
 
             //9. 생산등록 //////////////////////////////////////////////////////////////////////////
             strsql = "";
-            // Production record header, one finished product per row. Unlike the other new tables,
-            // its foreign keys to offices, product_m, makeline_m and storehouses use ON DELETE
-            // CASCADE. Deleting any of those rows removes the production records that refer to it,
-            // and through makelist_d their detail rows too.
+            // Production record header, one finished product per row. Its foreign keys to offices,
+            // product_m, makeline_m and storehouses use ON DELETE RESTRICT, so an office, product,
+            // production line or warehouse named on a production record can't be deleted.
             strsql += "CREATE TABLE `makelist_m` (";
             strsql += " `midx` INT(11) NOT NULL AUTO_INCREMENT COMMENT '마스터번호',";
             strsql += " `dealdate` DATE NOT NULL COMMENT '생산일자',";
@@ -723,11 +722,11 @@ namespace TorreVex
             strsql += " INDEX `idx_makelist_m__buy_seq` (`buy_seq`),";
             strsql += " INDEX `fk_makelist_m__ord_ccode` (`ord_ccode`),";
             strsql += " CONSTRAINT `fk_makelist_m__ccode` FOREIGN KEY(`ccode`) REFERENCES `customers` (`code`) ON UPDATE CASCADE ON DELETE RESTRICT,";
-            strsql += " CONSTRAINT `fk_makelist_m__ocode` FOREIGN KEY(`ocode`) REFERENCES `offices` (`code`) ON UPDATE CASCADE ON DELETE CASCADE,";
+            strsql += " CONSTRAINT `fk_makelist_m__ocode` FOREIGN KEY(`ocode`) REFERENCES `offices` (`code`) ON UPDATE CASCADE ON DELETE RESTRICT,";
             strsql += " CONSTRAINT `fk_makelist_m__ord_ccode` FOREIGN KEY(`ord_ccode`) REFERENCES `customers` (`code`) ON UPDATE CASCADE ON DELETE RESTRICT,";
-            strsql += " CONSTRAINT `fk_makelist_m__pcode` FOREIGN KEY(`pcode`) REFERENCES `product_m` (`code`) ON UPDATE CASCADE ON DELETE CASCADE,";
-            strsql += " CONSTRAINT `fk_makelist_m__line_code` FOREIGN KEY(`line_code`) REFERENCES `makeline_m` (`code`) ON UPDATE CASCADE ON DELETE CASCADE,";
-            strsql += " CONSTRAINT `fk_makelist_m__scode` FOREIGN KEY(`scode`) REFERENCES `storehouses` (`code`) ON UPDATE CASCADE ON DELETE CASCADE";
+            strsql += " CONSTRAINT `fk_makelist_m__pcode` FOREIGN KEY(`pcode`) REFERENCES `product_m` (`code`) ON UPDATE CASCADE ON DELETE RESTRICT,";
+            strsql += " CONSTRAINT `fk_makelist_m__line_code` FOREIGN KEY(`line_code`) REFERENCES `makeline_m` (`code`) ON UPDATE CASCADE ON DELETE RESTRICT,";
+            strsql += " CONSTRAINT `fk_makelist_m__scode` FOREIGN KEY(`scode`) REFERENCES `storehouses` (`code`) ON UPDATE CASCADE ON DELETE RESTRICT";
             strsql += " )";
             strsql += " COMMENT = '생산 마스트'";
             strsql += " CHARSET = utf8";
@@ -735,9 +734,9 @@ namespace TorreVex
             GVar.Db.ExecuteNonQuery(strsql);
 
             strsql = "";
-            // Materials used by a production record. Deleting the header, or the product, office
-            // or warehouse named on a row, removes the row through ON DELETE CASCADE. The extra
-            // index on midx repeats the leading column of the primary key.
+            // Materials used by a production record. Deleting the header removes its rows through
+            // ON DELETE CASCADE; the product, office or warehouse named on a row can't be deleted.
+            // The extra index on midx repeats the leading column of the primary key.
             strsql += "CREATE TABLE `makelist_d` (";
             strsql += " `midx` INT(11) NOT NULL COMMENT '마스터번호',";
             strsql += " `seq` INT(11) NOT NULL DEFAULT '0' COMMENT '순번',";
@@ -763,9 +762,9 @@ namespace TorreVex
             strsql += " INDEX `fk_makelist_d__ocode` (`ocode`),";
             strsql += " INDEX `fk_makelist_d__scode` (`scode`),";
             strsql += " CONSTRAINT `fk_makelist_d__midx` FOREIGN KEY(`midx`) REFERENCES `makelist_m` (`midx`) ON UPDATE CASCADE ON DELETE CASCADE,";
-            strsql += " CONSTRAINT `fk_makelist_d__ocode` FOREIGN KEY(`ocode`) REFERENCES `offices` (`code`) ON UPDATE CASCADE ON DELETE CASCADE,";
-            strsql += " CONSTRAINT `fk_makelist_d__pcode` FOREIGN KEY(`pcode`) REFERENCES `product_m` (`code`) ON UPDATE CASCADE ON DELETE CASCADE,";
-            strsql += " CONSTRAINT `fk_makelist_d__scode` FOREIGN KEY(`scode`) REFERENCES `storehouses` (`code`) ON UPDATE CASCADE ON DELETE CASCADE";
+            strsql += " CONSTRAINT `fk_makelist_d__ocode` FOREIGN KEY(`ocode`) REFERENCES `offices` (`code`) ON UPDATE CASCADE ON DELETE RESTRICT,";
+            strsql += " CONSTRAINT `fk_makelist_d__pcode` FOREIGN KEY(`pcode`) REFERENCES `product_m` (`code`) ON UPDATE CASCADE ON DELETE RESTRICT,";
+            strsql += " CONSTRAINT `fk_makelist_d__scode` FOREIGN KEY(`scode`) REFERENCES `storehouses` (`code`) ON UPDATE CASCADE ON DELETE RESTRICT";
             strsql += " )";
             strsql += " COMMENT = '생산 디테일'";
             strsql += " CHARSET = utf8";
